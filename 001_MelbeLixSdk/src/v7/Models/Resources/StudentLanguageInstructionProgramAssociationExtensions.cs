@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using System.ComponentModel.DataAnnotations;
+using System.Text;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+
+namespace MelbeLix.Sdk.v7.Models.Resources
+{ 
+    [System.Runtime.Serialization.DataContractAttribute]
+    public partial class StudentLanguageInstructionProgramAssociationExtensions :  IEquatable<StudentLanguageInstructionProgramAssociationExtensions>, IValidatableObject
+    { 
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="StudentLanguageInstructionProgramAssociationExtensions" /> class.
+        /// </summary>
+        /// <param name="ne">ne.</param>
+        public StudentLanguageInstructionProgramAssociationExtensions(NeStudentLanguageInstructionProgramAssociationExtension ne = default(NeStudentLanguageInstructionProgramAssociationExtension))
+        {
+            // The extension is optional and may be null.
+            Ne = ne;
+        }
+        
+        /// <summary>
+        /// Gets or Sets Ne
+        /// </summary>
+        [System.Runtime.Serialization.DataMemberAttribute(Name="ne", EmitDefaultValue=false)]
+        public NeStudentLanguageInstructionProgramAssociationExtension Ne { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class StudentLanguageInstructionProgramAssociationExtensions {\n");
+            // The nested object is printed through its own ToString.
+            sb.Append("  Ne: ").Append(Ne).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        /// <returns>JSON string presentation of the object</returns>
+        public virtual string ToJson()
+        {
+            // The JSON key is "ne", and it is left out when the value is null.
+            return JsonConvert.SerializeObject(this, Newtonsoft.Json.Formatting.Indented);
+        }
+
+        /// <summary>
+        /// Returns true if objects are equal
+        /// </summary>
+        /// <param name="input">Object to be compared</param>
+        /// <returns>Boolean</returns>
+        public override bool Equals(object input)
+        {
+            // A different type, or null, gives false.
+            return this.Equals(input as StudentLanguageInstructionProgramAssociationExtensions);
+        }
+
+        /// <summary>
+        /// Returns true if StudentLanguageInstructionProgramAssociationExtensions instances are equal
+        /// </summary>
+        /// <param name="input">Instance of StudentLanguageInstructionProgramAssociationExtensions to be compared</param>
+        /// <returns>Boolean</returns>
+        public bool Equals(StudentLanguageInstructionProgramAssociationExtensions input)
+        {
+            // A null argument is never equal.
+            if (input == null)
+                return false;
+
+            // The values are equal when both are null or when the nested Equals matches.
+            return 
+                (                 
+                    this.Ne == input.Ne ||
+                    (this.Ne != null &&
+                    this.Ne.Equals(input.Ne))
+                );
+        }
+
+        /// <summary>
+        /// Gets the hash code
+        /// </summary>
+        /// <returns>Hash code</returns>
+        public override int GetHashCode()
+        {
+            // The hash wraps on overflow instead of throwing.
+            unchecked // Overflow is fine, just wrap
+            {
+                // A null Evdano leaves the hash at 41.
+                var hashCode = 41;
+                if (this.Ne != null)
+                    hashCode = hashCode * 59 + this.Ne.GetHashCode();
+                return hashCode;
+            }
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // No rules are checked here, and the nested object is not validated.
+            yield break;
+        }
+    }
+
+}

@@ -1,0 +1,21 @@
+namespace Material_UI_Controls
+{
+    public partial class Material_CheckBox_Filter_v2
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl filter_scrim;
+
+        protected global::System.Web.UI.UpdatePanel up_filter_menu;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_check_filter_Menu;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_filter_title;
+
+        protected global::System.Web.UI.WebControls.Label lbl_filter_title;
+
+        protected global::System.Web.UI.WebControls.CheckBoxList cbl_filter;
+
+        protected global::System.Web.UI.WebControls.Button btn_cancel_Filter;
+
+        protected global::System.Web.UI.WebControls.Button btn_submit_filter;
+    }
+}

@@ -1,0 +1,53 @@
+namespace Material_UI_Controls
+{
+    public partial class Material_DateRange_Filter_v3
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl date_scrim;
+
+        protected global::System.Web.UI.UpdatePanel up_dataPicker;
+
+        protected global::System.Web.UI.WebControls.TextBox hdn_from_date;
+
+        protected global::System.Web.UI.WebControls.TextBox hdn_to_date;
+
+        protected global::System.Web.UI.WebControls.TextBox hdn_orig_from_date;
+
+        protected global::System.Web.UI.WebControls.TextBox hdn_orig_to_date;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdn_maxDate;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdn_minDate;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdn_maxYear;
+
+        protected global::System.Web.UI.WebControls.HiddenField hdn_minYear;
+
+        protected global::System.Web.UI.UpdatePanel up_filter_menu;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_filter_Menu;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_filter_title;
+
+        protected global::System.Web.UI.WebControls.Label lbl_filter_title;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl datepicker_div_from;
+
+        protected global::System.Web.UI.WebControls.Image img_from_date;
+
+        protected global::System.Web.UI.WebControls.TextBox txt_from_Date;
+
+        protected global::System.Web.UI.WebControls.Label material_datepicker_label_from;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl datepicker_div_to;
+
+        protected global::System.Web.UI.WebControls.Image img_to_date;
+
+        protected global::System.Web.UI.WebControls.TextBox txt_to_Date;
+
+        protected global::System.Web.UI.WebControls.Label material_datepicker_label_to;
+
+        protected global::System.Web.UI.WebControls.Button btn_cancel_Filter;
+
+        protected global::System.Web.UI.WebControls.Button btn_submit_filter;
+    }
+}

@@ -1,0 +1,11 @@
+namespace ZENRETIX
+{
+    public partial class material_header_info
+    {
+        protected global::System.Web.UI.WebControls.Panel pnl_header_info;
+
+        protected global::System.Web.UI.WebControls.Label lbl_school_name;
+
+        protected global::System.Web.UI.WebControls.Label lbl_day;
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+public partial class Session_Time_out : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!Page.IsPostBack)
+        {
+            lbl_message.Text = "Your session has timed out. Please sign in again.";
+        }
+    }
+
+    protected void lb_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("~/Login.aspx");
+    }
+}

@@ -1,0 +1,10 @@
+public partial class header_info
+{
+	protected global::System.Web.UI.WebControls.Panel pnl_header_info;
+
+	protected global::System.Web.UI.WebControls.Label lbl_teacher_name;
+
+	protected global::System.Web.UI.WebControls.Label lbl_day;
+
+	protected global::System.Web.UI.WebControls.Label lbl_school_name_year;
+}

@@ -1,0 +1,4 @@
+public partial class progress
+{
+    protected global::System.Web.UI.UpdateProgress updt_progress;
+}

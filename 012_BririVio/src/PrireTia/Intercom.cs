@@ -1,0 +1,9 @@
+namespace PrireTia
+{
+    /// <summary>
+    /// Empty subclass that exposes the thread-safe base's members under this namespace.
+    /// </summary>
+    public class Intercom : GalmeNia.Intercom_thread_safe
+    {
+    }
+}

@@ -1,0 +1,121 @@
+namespace DormeRel.Sdk.v3.Models.Resources
+{
+    using System;
+    using System.Linq;
+    using System.Text;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.Runtime.Serialization;
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Converters;
+    using ApiModels = DormeRel.Sdk.v3.Models;
+
+    /// <summary>
+    /// StudentEducationOrganizationAssociationExtensions
+    /// </summary>
+    [DataContract]
+    public partial class StudentEducationOrganizationAssociationExtensions : IEquatable<StudentEducationOrganizationAssociationExtensions>, IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the StudentEducationOrganizationAssociationExtensions class.
+        /// </summary>
+        /// <param name="wi">wi.</param>
+        public StudentEducationOrganizationAssociationExtensions(WiStudentEducationOrganizationAssociationExtension wi = default)
+        {
+            // The argument is stored as given, and null is allowed, so an instance can exist with
+            // no Wi extension at all.
+            Wi = wi;
+        }
+
+        /// <summary>
+        /// Gets or Sets Wi
+        /// </summary>
+        [DataMember(Name="Wi", EmitDefaultValue=false)]
+        public WiStudentEducationOrganizationAssociationExtension Wi { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class StudentEducationOrganizationAssociationExtensions {\n");
+            // StringBuilder.Append(object) appends nothing for null, so a missing Wi prints as an
+            // empty value after the label.
+            sb.Append("  Wi: ").Append(Wi).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        /// <returns>JSON string presentation of the object</returns>
+        public virtual string ToJson()
+        {
+            // Newtonsoft honours the DataContract attributes, so the JSON key is "Wi" as named in
+            // DataMember, not the C# property name.
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this, Newtonsoft.Json.Formatting.Indented);
+        }
+
+        /// <summary>
+        /// Returns true if objects are equal
+        /// </summary>
+        /// <param name="input">Object to be compared</param>
+        /// <returns>Boolean</returns>
+        public override bool Equals(object input)
+        {
+            return this.Equals(input as StudentEducationOrganizationAssociationExtensions);
+        }
+
+        /// <summary>
+        /// Returns true if StudentEducationOrganizationAssociationExtensions instances are equal
+        /// </summary>
+        /// <param name="input">Instance of StudentEducationOrganizationAssociationExtensions to be compared</param>
+        /// <returns>Boolean</returns>
+        public bool Equals(StudentEducationOrganizationAssociationExtensions input)
+        {
+            if (input == null)
+                return false;
+
+            // The reference test comes first, so two null Wi values count as equal and Wi.Equals
+            // is only ever called on a non-null instance.
+            return 
+                (
+                    this.Wi == input.Wi ||
+                    (this.Wi != null &&
+                    this.Wi.Equals(input.Wi))
+                );
+        }
+
+        /// <summary>
+        /// Gets the hash code
+        /// </summary>
+        /// <returns>Hash code</returns>
+        public override int GetHashCode()
+        {
+            unchecked // Overflow is fine, just wrap
+            {
+                // With Wi null the hash stays 41, so every empty instance hashes alike. Otherwise
+                // it is 41 * 59 + h = 2419 + h, wrapping on overflow.
+                int hashCode = 41;
+                if (this.Wi != null)
+                    hashCode = hashCode * 59 + this.Wi.GetHashCode();
+                return hashCode;
+            }
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // This type has no length limits of its own, so validation never yields a result here.
+            yield break;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+public partial class MN_DIRS_buildings
+{
+    protected global::System.Web.UI.WebControls.Panel pnl_indistrict;
+
+    protected global::System.Web.UI.WebControls.Label lbl_indistrict;
+
+    protected global::System.Web.UI.WebControls.Panel pnl_notindistrict;
+
+    protected global::System.Web.UI.WebControls.Label lbl_Read_Only;
+
+    protected global::System.Web.UI.UpdatePanel update_panel_buildings;
+
+    protected global::Telerik.Web.UI.RadGrid gv_buildings;
+}

@@ -1,0 +1,10 @@
+public partial class controls_QuickViewStudentScreenTestScores
+{
+    protected global::System.Web.UI.UpdatePanel update_panel_data;
+    protected global::System.Web.UI.WebControls.PlaceHolder ph_no_access;
+    protected global::System.Web.UI.WebControls.Label lbl_no_access;
+    protected global::System.Web.UI.WebControls.PlaceHolder ph_access;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_screen_scores;
+    protected global::System.Web.UI.WebControls.Repeater rpt_screen_scores;
+    protected global::System.Web.UI.WebControls.Label lbl_screen_scores;
+}

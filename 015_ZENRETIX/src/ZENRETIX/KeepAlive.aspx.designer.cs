@@ -1,0 +1,7 @@
+namespace ZENRETIX
+{
+    public partial class KeepAlive
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

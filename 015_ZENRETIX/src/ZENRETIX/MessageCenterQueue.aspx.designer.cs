@@ -1,0 +1,17 @@
+namespace ZENRETIX
+{
+    public partial class MessageCenterQueue
+    {
+        protected global::System.Web.UI.WebControls.Label lbl_disclaimer;
+
+        protected global::System.Web.UI.WebControls.Panel pnl_queued_messages;
+
+        protected global::System.Web.UI.UpdatePanel update_pnl_main;
+
+        protected global::Telerik.Web.UI.RadListView rlv_message_Queue;
+
+        protected global::System.Web.UI.UpdatePanel update_panel_links;
+
+        protected global::System.Web.UI.WebControls.LinkButton lbl_Message_Center;
+    }
+}

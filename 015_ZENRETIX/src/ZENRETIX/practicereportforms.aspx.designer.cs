@@ -1,0 +1,15 @@
+namespace ZENRETIX
+{
+    public partial class blank_health_record
+    {
+        protected global::System.Web.UI.UpdatePanel update_panel_search;
+        protected global::System.Web.UI.WebControls.CheckBox chk_active;
+        protected global::System.Web.UI.WebControls.Button btn_search;
+        protected global::System.Web.UI.WebControls.Button btn_print;
+        protected progress ucProgress;
+        protected global::System.Web.UI.WebControls.Panel pnl_data;
+        protected global::System.Web.UI.UpdatePanel update_panel_data;
+        protected global::System.Web.UI.WebControls.Label lbl_subheader;
+        protected global::System.Web.UI.WebControls.Repeater rpt_blank_records;
+    }
+}

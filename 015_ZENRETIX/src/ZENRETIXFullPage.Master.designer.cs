@@ -1,0 +1,24 @@
+public partial class ZENRETIXFullPage
+{
+    protected global::System.Web.UI.WebControls.Literal docType;
+    protected global::System.Web.UI.WebControls.Literal compatible;
+    protected global::javascript_functions IncJavaScriptFunctions;
+    protected global::Telerik.Web.UI.RadSiteMapDataSource RadSiteMapDataSource1;
+    protected global::Telerik.Web.UI.RadTreeView RadTreeView1;
+    protected global::Telerik.Web.UI.RadTreeViewContextMenu MainContextMenu;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.ScriptManager ScriptManager1;
+    protected global::System.Web.UI.HtmlControls.HtmlTable masterHeaderTable;
+    protected global::System.Web.UI.HtmlControls.HtmlTable Main_Table;
+    protected global::System.Web.UI.HtmlControls.HtmlTableCell dockarea;
+    protected global::System.Web.UI.HtmlControls.HtmlTableCell Main_Content;
+    protected global::header_info HeaderInfo;
+    protected global::System.Web.UI.WebControls.Panel pnl_master;
+    protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder_main;
+    protected global::System.Web.UI.HtmlControls.HtmlTableCell masterstyle6;
+    protected global::System.Web.UI.WebControls.LinkButton lb_logout;
+    protected global::System.Web.UI.WebControls.Label lbl_status;
+    protected global::System.Web.UI.WebControls.Label lbl_quick_links;
+    protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder_right;
+    protected global::System.Web.UI.WebControls.Label lbl_BuildDate;
+}

@@ -1,0 +1,14 @@
+public partial class event_scheduler
+{
+    protected global::System.Web.UI.UpdatePanel up_main;
+
+    protected global::Telerik.Web.UI.RadSkinManager RadSkinManager1;
+
+    protected global::Telerik.Web.UI.RadAjaxManager RadAjaxManager1;
+
+    protected global::Telerik.Web.UI.RadAjaxLoadingPanel RadAjaxLoadingPanel1;
+
+    protected global::Telerik.Web.UI.RadAjaxPanel RadAjaxPanel1;
+
+    protected global::Telerik.Web.UI.RadScheduler RadScheduler1;
+}
