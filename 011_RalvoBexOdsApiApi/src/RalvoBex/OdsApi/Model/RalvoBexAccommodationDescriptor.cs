@@ -1,0 +1,9 @@
+namespace RalvoBex.OdsApi.Model
+{
+    /// <summary>
+    /// RalvoBexAccommodationDescriptor: nothing in this client reads or sets its properties, so it holds none.
+    /// </summary>
+    public class RalvoBexAccommodationDescriptor
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalvoBex.OdsApi.Model
+{
+    /// <summary>
+    /// RalvoBexBellSchedule: nothing in this client reads or sets its properties, so it holds none.
+    /// </summary>
+    public class RalvoBexBellSchedule
+    {
+    }
+}

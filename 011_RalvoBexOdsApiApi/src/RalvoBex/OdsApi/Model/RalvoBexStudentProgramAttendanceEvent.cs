@@ -1,0 +1,9 @@
+namespace RalvoBex.OdsApi.Model
+{
+    /// <summary>
+    /// RalvoBexStudentProgramAttendanceEvent: nothing in this client reads or sets its properties, so it holds none.
+    /// </summary>
+    public class RalvoBexStudentProgramAttendanceEvent
+    {
+    }
+}
