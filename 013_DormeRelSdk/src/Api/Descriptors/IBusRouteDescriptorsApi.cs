@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using DormeRel.Sdk.Client;
 using System;
-using DormeRel.Sdk.Models.Common.Property;
 using DormeRel.Sdk.Models.Descriptors;
 
 namespace DormeRel.Sdk.Api.Descriptors

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using RestSharp;
 using DormeRel.Sdk.Client;
-using DormeRel.Sdk.Extensions;
 using DormeRel.Sdk.Models.Descriptors;
 
 namespace DormeRel.Sdk.Api.Descriptors

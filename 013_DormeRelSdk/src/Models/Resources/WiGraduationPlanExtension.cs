@@ -8,7 +8,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using DormeRel.Sdk.Models.Resources;
 using DormeRel.Sdk.Models.Resources;
-using DormeRel.Sdk.Models.Infrastructure;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.ComponentModel.DataAnnotations;

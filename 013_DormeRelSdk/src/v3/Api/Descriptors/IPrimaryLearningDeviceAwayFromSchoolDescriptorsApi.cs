@@ -3,7 +3,6 @@ using System.Dynamic;
 using System.Threading.Tasks;
 using DormeRel.Sdk.Client;
 using DormeRel.Sdk.v3.Models.Descriptors;
-using DormeRel.Sdk.v3.Models.Systems;
 using Task = System.Threading.Tasks.Task;
 
 namespace DormeRel.Sdk.v3.Api.Descriptors

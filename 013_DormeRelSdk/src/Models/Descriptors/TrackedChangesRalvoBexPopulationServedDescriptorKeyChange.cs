@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace DormeRel.Sdk.Models.Descriptors
+{
+    /// <summary>
+    /// TrackedChangesRalvoBexPopulationServedDescriptorKeyChange
+    /// </summary>
+    [DataContract]
+    public partial class TrackedChangesRalvoBexPopulationServedDescriptorKeyChange
+    {
+    }
+}

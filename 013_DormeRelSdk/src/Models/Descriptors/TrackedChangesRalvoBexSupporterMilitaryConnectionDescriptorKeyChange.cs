@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace DormeRel.Sdk.Models.Descriptors
+{
+    /// <summary>
+    /// TrackedChangesRalvoBexSupporterMilitaryConnectionDescriptorKeyChange
+    /// </summary>
+    [DataContract]
+    public partial class TrackedChangesRalvoBexSupporterMilitaryConnectionDescriptorKeyChange
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace DormeRel.Sdk.Models.Resources
+{
+    /// <summary>
+    /// TrackedChangesRalvoBexAcademicWeekDelete
+    /// </summary>
+    [DataContract]
+    public partial class TrackedChangesRalvoBexAcademicWeekDelete
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace DormeRel.Sdk.Models.Resources
+{
+    /// <summary>
+    /// TrackedChangesRalvoBexSectionDelete
+    /// </summary>
+    [DataContract]
+    public partial class TrackedChangesRalvoBexSectionDelete
+    {
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace DormeRel.Sdk.v6.Models.Resources
+{
+    /// <summary>
+    /// RalvoBexEducationOrganizationReference
+    /// </summary>
+    [DataContract]
+    public partial class RalvoBexEducationOrganizationReference
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RalvoBexEducationOrganizationReference" /> class.
+        /// </summary>
+        public RalvoBexEducationOrganizationReference(long? educationOrganizationId = default(long?), Link link = default(Link))
+        {
+            this.EducationOrganizationId = educationOrganizationId;
+            this.Link = link;
+        }
+
+        /// <summary>
+        /// Gets or Sets EducationOrganizationId
+        /// </summary>
+        [DataMember(Name="educationOrganizationId", EmitDefaultValue=false)]
+        public long? EducationOrganizationId { get; set; }
+
+        /// <summary>
+        /// Gets or Sets Link
+        /// </summary>
+        [DataMember(Name="link", EmitDefaultValue=false)]
+        public Link Link { get; set; }
+    }
+}
