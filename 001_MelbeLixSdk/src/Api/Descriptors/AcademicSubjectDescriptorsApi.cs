@@ -10,6 +10,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class AcademicSubjectDescriptorsApi : IAcademicSubjectDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// The constructors overwrite this initial value, so the lambda only matters if a
         /// constructor is bypassed.

@@ -10,6 +10,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class AssessmentPeriodDescriptorsApi : IAssessmentPeriodDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// Placeholder that accepts every response; both constructors replace it with the shared
         /// default factory, so it only applies if a caller later sets the property back to this

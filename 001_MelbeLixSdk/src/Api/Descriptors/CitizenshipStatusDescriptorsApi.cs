@@ -12,6 +12,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 
     public partial class CitizenshipStatusDescriptorsApi : ICitizenshipStatusDescriptorsApi, MelbeLix.Sdk.Client.IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// The constructors always replace this no-op factory, which builds no exception. It only
         /// applies if something reads the field before a constructor has set it.

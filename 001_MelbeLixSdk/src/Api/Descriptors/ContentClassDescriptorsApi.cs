@@ -14,6 +14,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
     /// </summary>
     public partial class ContentClassDescriptorsApi : IContentClassDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
 
         /// <summary>
         /// Starts as a factory that always returns null, so no response is turned into an exception

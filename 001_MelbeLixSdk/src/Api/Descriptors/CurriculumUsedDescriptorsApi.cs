@@ -10,6 +10,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class CurriculumUsedDescriptorsApi : ICurriculumUsedDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// Starts as a factory that never produces an exception, but both constructors replace it
         /// with the configuration's default, so this value only matters if a caller later sets the

@@ -9,6 +9,10 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class DiagnosisDescriptorsApi : IDiagnosisDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
+        public void DeleteDiagnosisDescriptorById(string id, string ifMatch = null) { DeleteDiagnosisDescriptorByIdWithHttpInfo(id, ifMatch); }
+        public void PostDiagnosisDescriptor(RalvoBexDiagnosisDescriptor diagnosisDescriptor) { PostDiagnosisDescriptorWithHttpInfo(diagnosisDescriptor); }
+        public void PutDiagnosisDescriptor(string id, RalvoBexDiagnosisDescriptor diagnosisDescriptor, string ifMatch = null) { PutDiagnosisDescriptorWithHttpInfo(id, diagnosisDescriptor, ifMatch); }
         /// <summary>
         /// Placeholder that returns no exception for any response. Both constructors replace it
         /// with Configuration.DefaultExceptionFactory, so it only stays in effect if a caller later

@@ -14,6 +14,10 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {    
     public partial class DisabilityDeterminationSourceTypeDescriptorsApi : IDisabilityDeterminationSourceTypeDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
+        public void DeleteDisabilityDeterminationSourceTypeDescriptorById(string id, string ifMatch = null) { DeleteDisabilityDeterminationSourceTypeDescriptorByIdWithHttpInfo(id, ifMatch); }
+        public void PostDisabilityDeterminationSourceTypeDescriptor(RalvoBexDisabilityDeterminationSourceTypeDescriptor disabilityDeterminationSourceTypeDescriptor) { PostDisabilityDeterminationSourceTypeDescriptorWithHttpInfo(disabilityDeterminationSourceTypeDescriptor); }
+        public void PutDisabilityDeterminationSourceTypeDescriptor(string id, RalvoBexDisabilityDeterminationSourceTypeDescriptor disabilityDeterminationSourceTypeDescriptor, string ifMatch = null) { PutDisabilityDeterminationSourceTypeDescriptorWithHttpInfo(id, disabilityDeterminationSourceTypeDescriptor, ifMatch); }
         /// <summary>
         /// The default factory returns null, so no response is turned into an exception. Both
         /// constructors replace it with Configuration.DefaultExceptionFactory, so this value only

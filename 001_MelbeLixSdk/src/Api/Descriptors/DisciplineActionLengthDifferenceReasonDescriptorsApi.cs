@@ -13,6 +13,9 @@ namespace MelbeLix.Sdk.Api.Descriptors
     /// </summary>
     public partial class DisciplineActionLengthDifferenceReasonDescriptorsApi : IDisciplineActionLengthDifferenceReasonDescriptorsApi, IApiAccessor
     {
+        public void DeleteDisciplineActionLengthDifferenceReasonDescriptorById(string id, string ifMatch = null) { DeleteDisciplineActionLengthDifferenceReasonDescriptorByIdWithHttpInfo(id, ifMatch); }
+        public void PostDisciplineActionLengthDifferenceReasonDescriptor(RalvoBexDisciplineActionLengthDifferenceReasonDescriptor disciplineActionLengthDifferenceReasonDescriptor) { PostDisciplineActionLengthDifferenceReasonDescriptorWithHttpInfo(disciplineActionLengthDifferenceReasonDescriptor); }
+        public void PutDisciplineActionLengthDifferenceReasonDescriptor(string id, RalvoBexDisciplineActionLengthDifferenceReasonDescriptor disciplineActionLengthDifferenceReasonDescriptor, string ifMatch = null) { PutDisciplineActionLengthDifferenceReasonDescriptorWithHttpInfo(id, disciplineActionLengthDifferenceReasonDescriptor, ifMatch); }
         /// <summary>
         /// Sets the base path of the API client.
         /// </summary>

@@ -12,6 +12,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
     
     public partial class EntryTypeDescriptorsApi : IEntryTypeDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// The fallback factory returns null for every response, so nothing is ever thrown. Both
         /// constructors replace it with the shared default factory, so this lambda only applies if

@@ -10,6 +10,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 { 
   public partial class EvaluationDelayReasonDescriptorsApi : IEvaluationDelayReasonDescriptorsApi, IApiAccessor 
   { 
+    public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
     /// <summary>
     /// Placeholder only: both constructors replace it with Configuration.DefaultExceptionFactory,
     /// so this null-returning lambda applies only if a constructor is changed to skip that

@@ -14,6 +14,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
     /// </summary>
     public partial class ImmunizationTypeDescriptorsApi : IImmunizationTypeDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// Initializes a new instance of the <see cref="ImmunizationTypeDescriptorsApi"/> class
         /// using the given base path.

@@ -10,6 +10,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {    
     public partial class LocalEducationAgencyCategoryDescriptorsApi : ILocalEducationAgencyCategoryDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// Starts as a factory that never raises. Both constructors replace it with
         /// Configuration.DefaultExceptionFactory. A subclass or caller that skips that step gets

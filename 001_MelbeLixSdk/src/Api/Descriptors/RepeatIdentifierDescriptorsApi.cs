@@ -10,6 +10,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class RepeatIdentifierDescriptorsApi : IRepeatIdentifierDescriptorsApi, MelbeLix.Sdk.Client.IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// The field starts as a factory that never produces an exception, but both constructors
         /// replace it with Configuration.DefaultExceptionFactory. Setting the property to null

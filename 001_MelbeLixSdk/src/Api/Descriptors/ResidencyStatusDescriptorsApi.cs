@@ -10,6 +10,10 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class ResidencyStatusDescriptorsApi :  IResidencyStatusDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
+        public void DeleteResidencyStatusDescriptorById(string id, string ifMatch = null) { DeleteResidencyStatusDescriptorByIdWithHttpInfo(id, ifMatch); }
+        public void PostResidencyStatusDescriptor(RalvoBexResidencyStatusDescriptor residencyStatusDescriptor) { PostResidencyStatusDescriptorWithHttpInfo(residencyStatusDescriptor); }
+        public void PutResidencyStatusDescriptor(string id, RalvoBexResidencyStatusDescriptor residencyStatusDescriptor, string ifMatch = null) { PutResidencyStatusDescriptorWithHttpInfo(id, residencyStatusDescriptor, ifMatch); }
         /// <summary>
         /// Until a constructor runs, this factory returns null for every response, which means no
         /// status code is treated as an error. Both constructors replace it with

@@ -14,6 +14,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class SectionDeliveryDescriptorsApi : ISectionDeliveryDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// This placeholder factory returns null, which means "no exception" for every response.
         /// Both constructors replace it with Configuration.DefaultExceptionFactory before any call

@@ -13,6 +13,8 @@ namespace MelbeLix.Sdk.Api.Descriptors
     /// </summary>
     public partial class SourceSystemDescriptorsApi : ISourceSystemDescriptorsApi, MelbeLix.Sdk.Client.IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
+        public void DeleteSourceSystemDescriptorById(string id, string ifMatch = null) { DeleteSourceSystemDescriptorByIdWithHttpInfo(id, ifMatch); }
         /// <summary>
         /// The inline default returns null, meaning "no error", for every response. Both
         /// constructors replace it with Configuration.DefaultExceptionFactory, so this default only

@@ -10,6 +10,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class SurveyCategoryDescriptorsApi : ISurveyCategoryDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// This field starts as a factory that always returns null, which means no error is ever
         /// raised for a response. Both constructors replace it with

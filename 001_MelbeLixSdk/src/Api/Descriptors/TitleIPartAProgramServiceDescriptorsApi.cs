@@ -9,6 +9,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class TitleIPartAProgramServiceDescriptorsApi : ITitleIPartAProgramServiceDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
 		/// <summary>
 		/// This initial value yields no exception for any response. Both constructors overwrite it
 		/// with Configuration.DefaultExceptionFactory.

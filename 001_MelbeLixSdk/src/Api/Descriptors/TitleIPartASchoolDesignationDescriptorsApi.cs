@@ -13,6 +13,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class TitleIPartASchoolDesignationDescriptorsApi : ITitleIPartASchoolDesignationDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// Starts as a factory that always returns null, so no response is turned into an
         /// exception. Both constructors replace it with Configuration.DefaultExceptionFactory.

@@ -10,6 +10,10 @@ namespace MelbeLix.Sdk.Api.Descriptors
 {
     public partial class TravelDayofWeekDescriptorsApi : ITravelDayofWeekDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
+        public void DeleteTravelDayofWeekDescriptorById(string id, string ifMatch = null) { DeleteTravelDayofWeekDescriptorByIdWithHttpInfo(id, ifMatch); }
+        public void PostTravelDayofWeekDescriptor(RalvoBexTravelDayofWeekDescriptor travelDayofWeekDescriptor) { PostTravelDayofWeekDescriptorWithHttpInfo(travelDayofWeekDescriptor); }
+        public void PutTravelDayofWeekDescriptor(string id, RalvoBexTravelDayofWeekDescriptor travelDayofWeekDescriptor, string ifMatch = null) { PutTravelDayofWeekDescriptorWithHttpInfo(id, travelDayofWeekDescriptor, ifMatch); }
         /// <summary>
         /// The field starts as a lambda that always returns null, so until a constructor replaces
         /// it, no response is ever turned into an exception.

@@ -13,6 +13,7 @@ namespace MelbeLix.Sdk.Api.Descriptors
     /// </summary>
     public partial class TravelDirectionDescriptorsApi : ITravelDirectionDescriptorsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// Starts as a factory that never returns an exception, but both constructors replace it
         /// with Configuration.DefaultExceptionFactory, so this value only matters if the field is

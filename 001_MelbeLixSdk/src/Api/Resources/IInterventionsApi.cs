@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using MelbeLix.Sdk.Client;
 using MelbeLix.Sdk.Api.Resources;
 using MelbeLix.Sdk.Models.Resources;
-using MelbeLix.Sdk.Models.References;
 
 namespace MelbeLix.Sdk.Api.Resources
 {

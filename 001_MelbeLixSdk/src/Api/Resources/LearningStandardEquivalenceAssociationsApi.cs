@@ -7,7 +7,7 @@ using MelbeLix.Sdk.Models.Resources;
 
 namespace MelbeLix.Sdk.Api.Resources
 {
-	public class LearningStandardEquivalenceAssociationsApi: ILearningStandardEquivalenceAssociationsApi, MelbeLix.Sdk.Client.IApiAccessor
+	public partial class LearningStandardEquivalenceAssociationsApi: ILearningStandardEquivalenceAssociationsApi, MelbeLix.Sdk.Client.IApiAccessor
 	{
 		/// <summary>
 		/// The initial factory returns null for every response, so nothing would be thrown. Both

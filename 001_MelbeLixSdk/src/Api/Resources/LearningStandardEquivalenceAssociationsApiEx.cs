@@ -1,7 +1,6 @@
 using MelbeLix.Sdk.Client;
 using MelbeLix.Sdk.Models;
 using MelbeLix.Sdk.Models.Resources;
-using MelbeLix.Sdk.Models.References;
 
 namespace MelbeLix.Sdk.Api.Resources
 {

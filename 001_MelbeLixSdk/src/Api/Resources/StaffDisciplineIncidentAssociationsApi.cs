@@ -11,6 +11,7 @@ namespace MelbeLix.Sdk.Api.Resources
 {
     public partial class StaffDisciplineIncidentAssociationsApi : IStaffDisciplineIncidentAssociationsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// Starts as a factory that never returns an exception, so calls made before a constructor
         /// assigns a real factory throw nothing.

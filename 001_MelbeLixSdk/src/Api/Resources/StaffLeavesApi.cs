@@ -15,6 +15,9 @@ namespace MelbeLix.Sdk.Api.Resources
     /// </summary>
     public partial class StaffLeavesApi : IStaffLeavesApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
+        public void PostStaffLeave(RalvoBexStaffLeave staffLeave) { PostStaffLeaveWithHttpInfo(staffLeave); }
+        public void PutStaffLeave(string id, RalvoBexStaffLeave staffLeave, string ifMatch = null) { PutStaffLeaveWithHttpInfo(id, staffLeave, ifMatch); }
         /// <summary>
         /// Gets the base path of the API client.
         /// </summary>

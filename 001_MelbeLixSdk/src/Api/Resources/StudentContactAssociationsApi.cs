@@ -14,6 +14,7 @@ namespace MelbeLix.Sdk.Api.Resources
     /// </summary>
     public partial class StudentContactAssociationsApi : IStudentContactAssociationsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// The initial delegate returns null for every response, meaning no status would ever
         /// throw. Both constructors overwrite it with Configuration.DefaultExceptionFactory, so

@@ -13,6 +13,10 @@ namespace MelbeLix.Sdk.Api.Resources
     /// </summary>
     public partial class StudentEducationOrganizationResponsibilityAssociationsApi : IStudentEducationOrganizationResponsibilityAssociationsApi, IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
+        public void DeleteStudentEducationOrganizationResponsibilityAssociationById(string id, string ifMatch = null) { DeleteStudentEducationOrganizationResponsibilityAssociationByIdWithHttpInfo(id, ifMatch); }
+        public void PostStudentEducationOrganizationResponsibilityAssociation(RalvoBexStudentEducationOrganizationResponsibilityAssociation studentEducationOrganizationResponsibilityAssociation) { PostStudentEducationOrganizationResponsibilityAssociationWithHttpInfo(studentEducationOrganizationResponsibilityAssociation); }
+        public void PutStudentEducationOrganizationResponsibilityAssociation(string id, RalvoBexStudentEducationOrganizationResponsibilityAssociation studentEducationOrganizationResponsibilityAssociation, string ifMatch = null) { PutStudentEducationOrganizationResponsibilityAssociationWithHttpInfo(id, studentEducationOrganizationResponsibilityAssociation, ifMatch); }
         /// <summary>
         /// Until a constructor replaces it, this factory returns null for every response, so no
         /// call would ever throw on an error status.

@@ -12,6 +12,7 @@ namespace MelbeLix.Sdk.Api.Resources
     /// </summary>
     public partial class StudentNeglectedOrDelinquentProgramAssociationsApi : IStudentNeglectedOrDelinquentProgramAssociationsApi, MelbeLix.Sdk.Client.IApiAccessor
     {
+        public MelbeLix.Sdk.Client.Configuration Configuration { get; set; }
         /// <summary>
         /// Field initializers run before either constructor body, and both constructors replace
         /// this with Configuration.DefaultExceptionFactory. The do-nothing lambda only takes effect

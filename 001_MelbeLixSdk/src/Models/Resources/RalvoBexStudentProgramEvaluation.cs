@@ -6,7 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
-using FileParameter = MelbeLix.Sdk.Client.FileParameter;
+using FileParameter = RestSharp.FileParameter;
 using OpenAPIDateConverter = MelbeLix.Sdk.Client.SwaggerDateConverter;
 
 namespace MelbeLix.Sdk.Models.Resources

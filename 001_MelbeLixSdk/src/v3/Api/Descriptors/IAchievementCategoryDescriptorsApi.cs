@@ -10,7 +10,6 @@ namespace MelbeLix.Sdk.v3.Api.Descriptors
     using System.Threading.Tasks;
     using System.Collections.Generic;
     using MelbeLix.Sdk.Client;
-    using MelbeLix.Sdk.Common;
 
     /// <summary>
 	/// A contract for accessing the data.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using MelbeLix.Sdk.Client;
-using MelbeLix.Sdk.Extensions;
 using MelbeLix.Sdk.v3.Models.Descriptors;
 using Newtonsoft.Json;
 using RestSharp.Serializers;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using RestSharp;
 using MelbeLix.Sdk.Client;
-using MelbeLix.Sdk.v3.Client;
-using MelbeLix.Sdk.v3.Models.Common;
 using MelbeLix.Sdk.v3.Models.Descriptors;
 
 namespace MelbeLix.Sdk.v3.Api.Descriptors

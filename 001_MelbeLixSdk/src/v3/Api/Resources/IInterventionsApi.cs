@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MelbeLix.Sdk.Client;
-using MelbeLix.Sdk.v3.Models.Infrastructure;
-using MelbeLix.Sdk.v3.Models.InfrastructureEvents;
 using MelbeLix.Sdk.v3.Models.Resources;
-using MelbeLix.Sdk.v3.Models.Schemas;
 
 namespace MelbeLix.Sdk.v3.Api.Resources
 {

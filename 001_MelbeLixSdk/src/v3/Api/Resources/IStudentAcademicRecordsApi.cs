@@ -1,10 +1,8 @@
-using MelbeLix.Sdk.Adapters;
 using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Runtime.Serialization.Json;
-using MelbeLix.Sdk.Extensions;
 using MelbeLix.Sdk.v3.Models.Resources;
 using MelbeLix.Sdk.Client;
 using Polly;

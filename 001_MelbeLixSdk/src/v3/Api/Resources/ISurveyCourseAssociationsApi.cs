@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MelbeLix.Sdk.Common.DocumentAttributes;
 using MelbeLix.Sdk.v3.Models.Resources;
 using MelbeLix.Sdk.Client;
 

@@ -13,9 +13,6 @@ using System.Dynamic;
 using System.Threading.Tasks;
 using RestSharp;
 using MelbeLix.Sdk.Client;
-using MelbeLix.Sdk.v6.Contracts;
-using MelbeLix.Sdk.Context;
-using MelbeLix.Sdk.Exceptions;
 
 using CompModel = MelbeLix.Sdk.v6.Models.Composites;
 using ExtModel = MelbeLix.Sdk.v6.Models.Composites.Extensions;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Threading.Tasks;
 using MelbeLix.Sdk.Client;
-using MelbeLix.Sdk.Helpers;
 using MelbeLix.Sdk.v6.Models.Composites;
 
 namespace MelbeLix.Sdk.v6.Api.Composites

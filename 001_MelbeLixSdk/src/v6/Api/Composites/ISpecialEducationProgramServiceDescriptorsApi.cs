@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using RestSharp;
 using MelbeLix.Sdk.Client;
-using MelbeLix.Sdk.Extensions;
 using MelbeLix.Sdk.v6.Models.Composites;
 
 namespace MelbeLix.Sdk.v6.Api.Composites

@@ -1,5 +1,4 @@
 using MelbeLix.Sdk.Client;
-using MelbeLix.Sdk.Model;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using MelbeLix.Sdk.v6.Models.Resources;
 using MelbeLix.Sdk.Client;
-using MelbeLix.Sdk.v6.Models.Admin;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 

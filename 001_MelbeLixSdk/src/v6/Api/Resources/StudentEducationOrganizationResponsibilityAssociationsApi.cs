@@ -5,7 +5,6 @@ using RestSharp;
 
 using System.Linq;
 using MelbeLix.Sdk.Client;
-using MelbeLix.Sdk.Model;
 using MelbeLix.Sdk.v6.Models.Resources;
 
 namespace MelbeLix.Sdk.v6.Api.Resources

@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;
 using MelbeLix.Sdk.v6.Models.Entities;
-using MelbeLix.Sdk.v6.Models.Essentials;
 namespace MelbeLix.Sdk.v6.Models.Composites {
   /// <summary>
   /// Yearly English-proficiency record for a language instruction program association; only the

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using MelbeLix.Sdk.Client;
 using MelbeLix.Sdk.v7.Models.Descriptors;
 using MelbeLix.Sdk.Models.Resources;
-using MelbeLix.Sdk.Models.Exceptions;
 
 namespace MelbeLix.Sdk.v7.Api.Descriptors
 {

@@ -1,0 +1,29 @@
+// Models the API classes name and no file of the first commit declares. A model has only
+// the properties that code reads or sets; JSON names are camelCase as the API uses them.
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+
+namespace RalvoBex.NorlaNix.Models.Resources
+{
+    [DataContract]
+    public class InlineResponse200
+    {
+    }
+
+    [DataContract]
+    public class RalvoBexStudentAssessment
+    {
+    }
+
+    [DataContract]
+    public class TrackedChangesRalvoBexStudentAssessmentDelete
+    {
+    }
+
+    [DataContract]
+    public class TrackedChangesRalvoBexStudentAssessmentKeyChange
+    {
+    }
+}

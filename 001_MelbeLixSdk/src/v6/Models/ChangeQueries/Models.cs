@@ -1,0 +1,14 @@
+// Models the API classes name and no file of the first commit declares. A model has only
+// the properties that code reads or sets; JSON names are camelCase as the API uses them.
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+
+namespace MelbeLix.Sdk.v6.Models.ChangeQueries
+{
+    [DataContract]
+    public class ChangeQueriesSnapshot
+    {
+    }
+}
