@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using RestSharp;
 using RalvoBex.MN.Sdk.Client;
-using RalvoBex.MN.Sdk.Filters;
 using RalvoBex.MN.Sdk.Models.Descriptors;
 using Polly;
 

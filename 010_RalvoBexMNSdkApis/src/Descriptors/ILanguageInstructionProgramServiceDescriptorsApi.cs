@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RalvoBex.MN.Sdk.Client;
-using RalvoBex.MN.Sdk.Infrastructure.Serialization;
 using RalvoBex.MN.Sdk.Models.Descriptors;
 using Newtonsoft.Json;
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Net.Mime;
 using RalvoBex.MN.Sdk.Client;
-using RalvoBex.MN.Sdk.Models.ErrorModels;
 using RalvoBex.MN.Sdk.Models.Resources;
-using RalvoBex.MN.Sdk.Models.Common;
 
 namespace RalvoBex.MN.Sdk.Apis.Mnprofile {
     /// <summary>

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace RalvoBex.MN.Sdk.Models.Resources
+{
+    [DataContract]
+    public class CalendarExtensions
+    {
+        [DataMember(Name = "MN", EmitDefaultValue = false)]
+        public MnCalendarExtension MN { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace RalvoBex.MN.Sdk.Models.Resources
+{
+    [DataContract]
+    public class RalvoBexDisciplineIncident
+    {
+        [DataMember(Name = "id", EmitDefaultValue = false)]
+        public string Id { get; set; }
+    }
+}

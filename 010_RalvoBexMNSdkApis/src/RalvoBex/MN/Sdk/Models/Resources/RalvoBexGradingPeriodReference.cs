@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace RalvoBex.MN.Sdk.Models.Resources
+{
+    [DataContract]
+    public class RalvoBexGradingPeriodReference
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RalvoBexGradingPeriodReference" /> class.
+        /// </summary>
+        public RalvoBexGradingPeriodReference() { }
+
+        public RalvoBexGradingPeriodReference(string gradingPeriodDescriptor = default, int? periodSequence = default, int? schoolId = default, int? schoolYear = default)
+        {
+            this.GradingPeriodDescriptor = gradingPeriodDescriptor;
+            this.PeriodSequence = periodSequence;
+            this.SchoolId = schoolId;
+            this.SchoolYear = schoolYear;
+        }
+
+        [DataMember(Name = "gradingPeriodDescriptor", EmitDefaultValue = false)]
+        public string GradingPeriodDescriptor { get; set; }
+
+        [DataMember(Name = "periodSequence", EmitDefaultValue = false)]
+        public int? PeriodSequence { get; set; }
+
+        [DataMember(Name = "schoolId", EmitDefaultValue = false)]
+        public int? SchoolId { get; set; }
+
+        [DataMember(Name = "schoolYear", EmitDefaultValue = false)]
+        public int? SchoolYear { get; set; }
+    }
+}
