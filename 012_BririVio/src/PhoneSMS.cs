@@ -847,7 +847,7 @@ public class PhoneSMS
             {
                 validationCode = thisResource.ValidationCode.ToString();
             }
-            else if (ex.Code.Equals("21450"))
+            else if (ex.Code == 21450)
             {
                 // Update the From number
                 string outCallerID = callIDNumber.Remove(0, 1);
@@ -899,7 +899,7 @@ public class PhoneSMS
             {
                 validationCode = thisResource.ValidationCode.ToString();
             }
-            else if (ex.Code.Equals("21450"))
+            else if (ex.Code == 21450)
             {
                 // Update the From number
                 string outCallerID = callIDNumber.Remove(0, 1);
@@ -1129,7 +1129,7 @@ public class PhoneSMS
             }
             else
             {
-                if (ex.Status.Equals("429") || ex.Code.Equals("20429") || ex.Message.Equals("Too Many Requests") )
+                if (ex.Status == 429 || ex.Code == 20429 || ex.Message.Equals("Too Many Requests") )
                 {
                     ResetMessageLastAttemptTimeAndAttempt(AutoSequenceID, myConnection);
                 }
@@ -1194,7 +1194,7 @@ public class PhoneSMS
             }
             else
             {
-                if (ex.Status.Equals("429") || ex.Code.Equals("20429") || ex.Message.Equals("Too Many Requests"))
+                if (ex.Status == 429 || ex.Code == 20429 || ex.Message.Equals("Too Many Requests"))
                 {
                     ResetMessageLastAttemptTimeAndAttempt(AutoSequenceID, myConnection);
                 }
@@ -1266,7 +1266,7 @@ public class PhoneSMS
             }
             else
             {
-                if (ex.Status.Equals("429") || ex.Code.Equals("20429") || ex.Message.Equals("Too Many Requests"))
+                if (ex.Status == 429 || ex.Code == 20429 || ex.Message.Equals("Too Many Requests"))
                 {
                     ResetMessageLastAttemptTimeAndAttempt(AutoSequenceID, myConnection);
                 }
@@ -1333,7 +1333,7 @@ public class PhoneSMS
             }
             else
             {
-                if (ex.Status.Equals("429") || ex.Code.Equals("20429") || ex.Message.Equals("Too Many Requests"))
+                if (ex.Status == 429 || ex.Code == 20429 || ex.Message.Equals("Too Many Requests"))
                 {
                     ResetMessageLastAttemptTimeAndAttempt(AutoSequenceID, myConnection);
                 }

@@ -17,18 +17,7 @@ public partial class SqlDatabaseVersionUpdates
     /* *************************************************************************** */
 
     #region Class Variables
-    private static SqlDatabaseVersionFunctions.OverallVersion gVersionBeingInstalled;
-    /// <summary>
-    /// Year being applied by the current run. Several steps branch on it: some run only for exactly
-    /// 2022, others for 2022 and later.
-    /// </summary>
-    private static short gYearToApply;
 
-    /// <summary>
-    /// Shared connection used by steps that query or insert directly instead of going through
-    /// ExecuteChange.
-    /// </summary>
-    private static MySqlConnection gMyConnection;
     #endregion Class Variables
 
 

@@ -5,8 +5,6 @@ using MySql.Data.MySqlClient;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    static short gYearToApply;
-    static MySqlConnection gMyConnection;
 
     /// <summary>
     /// Updates the titles of static course codes.

@@ -11,7 +11,6 @@ using MySql.Data.MySqlClient;
 
 using System.Web;
 using System.Net.Mail;
-using Telerik.Licensing;
 using Newtonsoft.Json;
 
 

@@ -14,6 +14,31 @@ public class SqlDatabaseVersionFunctions
 	public const int WEB_NEWEST_SCHOOLYEAR = 2027;
 	// for year 'ALL' because it isn't a year but we need a year value that external2 can turn into the word ALL
 	private const Int16 AllYearsInSoftware = 9999;
+	/// <summary>
+	/// Table type of each custom-field table: the student custom fields stand one table per building
+	/// ("007_CustomFields_StudentData").
+	/// </summary>
+	/// <summary>
+	/// Table types (SqlDatabaseVersionUpdates.TableType_*) by the level that keeps the table: the state's
+	/// tables are plain, a building's by year, a district's per building and a school's by year and building.
+	/// </summary>
+	public enum OrgTypes : short
+	{
+		State = SqlDatabaseVersionUpdates.TableType_PlainName,
+		Building = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYear,
+		District = SqlDatabaseVersionUpdates.TableType_BaseNamePlusBuilding,
+		School = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding
+	}
+
+	public enum TableTypes : short
+	{
+		DistrictTable = OrgTypes.District
+	}
+
+	public static class TableForCustomType
+	{
+		public const Int16 Student = SqlDatabaseVersionUpdates.TableType_BaseNamePlusBuilding;
+	}
 	public class OverallVersion
 	{
 		public Int16 year;

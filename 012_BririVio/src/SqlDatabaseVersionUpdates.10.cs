@@ -16,8 +16,6 @@ using MySql.Data.MySqlClient;
 
 public partial class SqlDatabaseVersionUpdates
 {
-	private static short gYearToApply;
-	private static MySqlConnection gMyConnection;
 
 	// This scenario will apply when DistrictSetup is rebuilt for a school year
 	// that already exists in the database.

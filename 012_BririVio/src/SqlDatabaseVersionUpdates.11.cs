@@ -1,6 +1,5 @@
 public partial class SqlDatabaseVersionUpdates
 {
-    static short gYearToApply;
 
     /// <summary>
     /// Adds InstructionalDayCode to every special attendance table. It defaults to 0, so until

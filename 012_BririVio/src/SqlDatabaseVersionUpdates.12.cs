@@ -1,22 +1,9 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using EspCloudMigration;
-using TelmeLiobaseDLL;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// Target year for every step, and it must be set before any DoUpdate method runs. The
-    /// assignment-code step compares it with 2020, and the custom-field step uses it to build
-    /// per-building table names.
-    /// </summary>
-    private static short gYearToApply;
-    /// <summary>
-    /// One row per building, read through its BuildingNumber column. It must be loaded before the
-    /// custom-field step, which reads Rows with no null check.
-    /// </summary>
-    private static DataTable gBuildingsList;
 
     /// <summary>
     /// Replaces the staff assignment code list for the target year with the list below, keeping

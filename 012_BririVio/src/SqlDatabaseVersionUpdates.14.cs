@@ -4,8 +4,6 @@ using System.Linq;
 
 public partial class SqlDatabaseVersionUpdates {
     // This is the year that the updates will be applied to
-    private static short gYearToApply;
-    private static DataTable gBuildingsList;
 
     /// <summary>
     /// Adds a flag column to SysInfo_AdminInfo. The column defaults to 0, so existing rows receive

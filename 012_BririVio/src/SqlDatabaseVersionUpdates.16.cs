@@ -1,10 +1,4 @@
-using InsuranceSoftware;
-using ZENRETIXFileHandlerLibrary;
 using BririVio;
-using static InsuranceSoftware.SqlHelper;
-using static ZENRETIXFileHandlerLibrary.GlobalStaticVariablesJM;
-using static BririVio.GlobalStaticVariables;
-using static BririVio.SqlHelper_Thread_Safe;
 
 public partial class SqlDatabaseVersionUpdates
 {

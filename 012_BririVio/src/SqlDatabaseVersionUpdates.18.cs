@@ -2,14 +2,10 @@ using System;
 using System.Web;
 using System.Data;
 
-using CenterLogic;
 using RenteRio;
-using GlobalFormBaseLogic_Thread_Safe;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    private static short gYearToApply = 0;
-    private static DataTable gBuildingsList = null;
 
     /// <summary>
     /// Each report item is given display, filter and order expressions that use the same alias

@@ -3,21 +3,6 @@ using MySql.Data.MySqlClient;
 public partial class SqlDatabaseVersionUpdates
 {
     /// <summary>
-    /// Fiscal year the current update pass targets. The year gates below (&gt;= 2019, &gt;= 2021,
-    /// == 2021, &lt; 2020) compare against it, so it must be set before any DoUpdate_* method runs.
-    /// </summary>
-    private static short gYearToApply;
-    /// <summary>
-    /// Buildings for the current pass. DoUpdate_210729_1 reads its "BuildingNumber" column and
-    /// inserts one checklist row pair per row.
-    /// </summary>
-    private static DataTable gBuildingsList;
-    /// <summary>
-    /// Open connection used for lookups made directly here, such as the latest year and the license
-    /// specs in DoUpdate_210716_3.
-    /// </summary>
-    private static MySqlConnection gMyConnection;
-    /// <summary>
     /// Each DoUpdate_* method builds its statement as a prefix in Q and a suffix in TempQ, and
     /// ExecuteChange places the table name between them. Every step is skipped once Succeeded is
     /// false, so the first failure ends the method and returns false.
@@ -226,7 +211,7 @@ public partial class SqlDatabaseVersionUpdates
 		}
 		short i;
 		i = 0;
-		Lic_Specs lsCur;
+		Lic_Specs_thread_safe.SchoolSpecsData lsCur;
 		// Only the first spec returned is used to decide the state.
 		lsCur = Lic_Specs_thread_safe.GetNuggetSpecs(iCurrentYear, out i, gMyConnection)[0];
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    static short gYearToApply;
 
-    static MySql.Data.MySqlClient.MySqlConnection gMyConnection;
 
 
 
@@ -180,7 +178,7 @@ public partial class SqlDatabaseVersionUpdates
             lYearHighestInYeardefs = 2020;
 
         short lNuggetRevisionNum = 0;
-        List<Lic_Specs> lLicSpecs_Specific = Lic_Specs_thread_safe.GetNuggetSpecs(lYearHighestInYeardefs, out lNuggetRevisionNum, gMyConnection);
+        Lic_Specs_thread_safe.SchoolSpecsData[] lLicSpecs_Specific = Lic_Specs_thread_safe.GetNuggetSpecs(lYearHighestInYeardefs, out lNuggetRevisionNum, gMyConnection);
 
         // Only the first spec returned is checked. The device code remap is applied only when that
         // licence's state is NE, and every other state returns true without any change.
@@ -256,7 +254,7 @@ public partial class SqlDatabaseVersionUpdates
             lYearHighestInYeardefs = 2020;
 
         short lNuggetRevisionNum = 0;
-        List<Lic_Specs> lLicSpecs_Specific = Lic_Specs_thread_safe.GetNuggetSpecs(lYearHighestInYeardefs, out lNuggetRevisionNum, gMyConnection);
+        Lic_Specs_thread_safe.SchoolSpecsData[] lLicSpecs_Specific = Lic_Specs_thread_safe.GetNuggetSpecs(lYearHighestInYeardefs, out lNuggetRevisionNum, gMyConnection);
 
         // Uses the same NE-only licence check as DoUpdate_210803_3, so other states skip the remap
         // and still report success.

@@ -1,12 +1,8 @@
 using System.Data;
-using ZENRETIXFileHelpers;
 using MySql.Data.MySqlClient;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    static short gYearToApply;
-    static DataTable gBuildingsList;
-    static MySqlConnection gMyConnection;
 
     #region Building Loop Functions
 
@@ -304,7 +300,7 @@ public partial class SqlDatabaseVersionUpdates
         short lNuggetYearAsOfFall = 0;
         // Reads the licence state for the year being applied; lSpecList[0] is indexed without a
         // length check, so an empty spec list throws here instead of returning false.
-        Lic_Specs_thread_safe[] lSpecList = Lic_Specs_thread_safe.GetNuggetSpecs(gYearToApply, out lNuggetYearAsOfFall, gMyConnection);
+        Lic_Specs_thread_safe.SchoolSpecsData[] lSpecList = Lic_Specs_thread_safe.GetNuggetSpecs(gYearToApply, out lNuggetYearAsOfFall, gMyConnection);
         string lApplicationState = lSpecList[0].lic_State;
         // Builds the four-digit school year from the fall year and the next year, each taken
         // modulo 100. For example, 2021 gives "21" and 2022 gives "22", so wSchoolYear is "2122".
@@ -615,7 +611,7 @@ public partial class SqlDatabaseVersionUpdates
             latestYear = 2021;
         }
         short lNuggetYearAsOfFall = 0;
-        Lic_Specs_thread_safe[] lSpecList = Lic_Specs_thread_safe.GetNuggetSpecs(latestYear, out lNuggetYearAsOfFall, gMyConnection);
+        Lic_Specs_thread_safe.SchoolSpecsData[] lSpecList = Lic_Specs_thread_safe.GetNuggetSpecs(latestYear, out lNuggetYearAsOfFall, gMyConnection);
         string lApplicationState = lSpecList[0].lic_State;
         if (lApplicationState == "WI")
         {

@@ -8,12 +8,6 @@ public partial class SqlDatabaseVersionUpdates
 {
     #region V22.3.10.11
 
-    /// <summary>
-    /// Academic year the year-specific steps act on. It is read by DoUpdate_220411_1, which builds
-    /// a per-year table name from it, and by DoUpdate_220425_5, which only acts for certain years.
-    /// It must be set before either of those runs.
-    /// </summary>
-    static short gYearToApply;
 
     private static bool DoUpdate_220310_11()
     {

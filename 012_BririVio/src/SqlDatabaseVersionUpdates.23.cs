@@ -6,12 +6,6 @@ using System.Data.SqlClient;
 public partial class SqlDatabaseVersionUpdates
 {
     /// <summary>
-    /// School year the dated updates apply to; the alert-table methods format it as two two-digit
-    /// years.
-    /// </summary>
-    static short gYearToApply;
-    private static DataTable gBuildingsList;
-    /// <summary>
     /// Rebuilds the neglected-or-delinquent outcome code table. Each step runs only while every
     /// earlier step succeeded, so the first failure skips the rest and the method returns false.
     /// </summary>

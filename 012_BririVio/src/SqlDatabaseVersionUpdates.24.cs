@@ -3,8 +3,6 @@ using MySql.Data.MySqlClient;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    private static Int16 gYearToApply = 0;
-    private static MySqlConnection gMyConnection;
     // v220915.1
     private static bool DoUpdate_220915_1()
     {
@@ -179,7 +177,7 @@ public partial class SqlDatabaseVersionUpdates
             latestYear = 2021;
 
         Int16 lic_GradesCount = 0;
-        Lic_GradeSpecs[] lgs = Lic_Specs_thread_safe.GetNuggetSpecs(latestYear, out lic_GradesCount, gMyConnection);
+        Lic_Specs_thread_safe.SchoolSpecsData[] lgs = Lic_Specs_thread_safe.GetNuggetSpecs(latestYear, out lic_GradesCount, gMyConnection);
 
         if (lgs[0].lic_State == "NE")
         {

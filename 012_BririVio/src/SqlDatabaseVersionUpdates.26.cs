@@ -4,16 +4,6 @@ using MySql.Data.MySqlClient;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// Year the current run of upgrade steps targets; several steps branch on it, so it must be set
-    /// before any DoUpdate method runs.
-    /// </summary>
-    private static short gYearToApply;
-    /// <summary>
-    /// Shared open connection used by the steps that read from the database before changing it; it
-    /// must already be open when a step runs.
-    /// </summary>
-    private static MySqlConnection gMyConnection;
 
     #region 13000_oneroster11 -> 12000_oneroster11
     /// <summary>

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    private static Int16 gYearToApply;
-    private static MySqlConnection gMyConnection;
 
 
     /// <summary>
@@ -583,7 +581,7 @@ public partial class SqlDatabaseVersionUpdates
         Int16 endYear = 0;
         // Only the first spec's state is read. The state is looked up even when the year is below
         // 2023 and every step below is then skipped.
-        List<I_SpecsLic> mostRecentNuggetSpecs = Lic_Specs_thread_safe.GetNuggetSpecs(mostRecentYear, out endYear, gMyConnection);
+        Lic_Specs_thread_safe.SchoolSpecsData[] mostRecentNuggetSpecs = Lic_Specs_thread_safe.GetNuggetSpecs(mostRecentYear, out endYear, gMyConnection);
         String licState = mostRecentNuggetSpecs[0].lic_State; 
 
 

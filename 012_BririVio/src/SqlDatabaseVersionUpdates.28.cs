@@ -7,8 +7,6 @@ public partial class SqlDatabaseVersionUpdates
      * If changes need to be YEAR BASED, you need to add statements around your insert/alter/update commands that 
      *      only attempt to set up those commands if the year is valid for the change
      * */
-    static short gYearToApply = 0;
-    static MySqlConnection gMyConnection = null;
     /// <summary>
     /// adding InternetAccessInResidenceYesNo to DigitalEquity_ralvobex
     /// adding InternetBarrier to DigitalEquity_ralvobex
@@ -34,7 +32,7 @@ public partial class SqlDatabaseVersionUpdates
         short nStartYear = 0;
         // Only element zero of the returned specs is read, so a state test like the one below
         // depends on that first entry carrying the license state for nYearToApply.
-        Lic_Specs thisYearsSpec = Lic_Specs_thread_safe.GetNuggetSpecs(nYearToApply, out nStartYear, gMyConnection)[0];
+        Lic_Specs_thread_safe.SchoolSpecsData thisYearsSpec = Lic_Specs_thread_safe.GetNuggetSpecs(nYearToApply, out nStartYear, gMyConnection)[0];
         
         // Every statement in this step runs only for WI. Any other state returns true untouched,
         // so the step counts as passed without changing data.
@@ -257,7 +255,7 @@ public partial class SqlDatabaseVersionUpdates
             nYearToApply = 2020;
         }
         short nStartYear = 0;
-        Lic_Specs thisYearsSpec = Lic_Specs_thread_safe.GetNuggetSpecs(nYearToApply, out nStartYear, gMyConnection)[0];
+        Lic_Specs_thread_safe.SchoolSpecsData thisYearsSpec = Lic_Specs_thread_safe.GetNuggetSpecs(nYearToApply, out nStartYear, gMyConnection)[0];
         
         if (thisYearsSpec.lic_State == "WI")
         {

@@ -20,10 +20,6 @@ public partial class SqlDatabaseVersionUpdates
     // THE INSTALLER WILL CALL ON THESE FXNS BY VERSION NUMBER
 
 
-    private static SqlDatabaseVersionFunctions.OverallVersion gVersionBeingInstalled;
-    private static Int16 gYearToApply;
-    private static DataTable gBuildingsList;
-    private static MySqlConnection gMyConnection;
 
     private static bool DoUpdate_230622_1()
     {

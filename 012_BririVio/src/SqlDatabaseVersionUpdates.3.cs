@@ -7,8 +7,6 @@ using MySql.Data.Types;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    private static short gYearToApply = 0;
-    private static MySqlConnection gMyConnection;
 
     private static bool DoUpdate_180626_5()
     {

@@ -3,9 +3,6 @@ using MySql.Data.MySqlClient;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    private static SqlDatabaseVersionFunctions.OverallVersion gVersionBeingInstalled;
-    private static short gYearToApply;
-    private static MySqlConnection gMyConnection;
 
     /// <summary>
     /// The rows are deleted before they are inserted. That way a rerun, or rows already present, do
@@ -139,7 +136,7 @@ public partial class SqlDatabaseVersionUpdates
         // database with no year data falls back to 2022.
         short ActiveYearAsOfFall = SqlDatabaseVersionFunctions.GetLatestYearInDatabase(gMyConnection);
         if(ActiveYearAsOfFall == 0) { ActiveYearAsOfFall = 2022; }
-        Lic_Specs_thread_safe[] mySpecs = Lic_Specs_thread_safe.GetNuggetSpecs(ActiveYearAsOfFall, out _, gMyConnection);
+        Lic_Specs_thread_safe.SchoolSpecsData[] mySpecs = Lic_Specs_thread_safe.GetNuggetSpecs(ActiveYearAsOfFall, out _, gMyConnection);
 
         // Both conditions must hold: the licence state is NE and the year being installed is 2021
         // or earlier. Any other state or a later year leaves vendor 5 unchanged.
@@ -166,7 +163,7 @@ public partial class SqlDatabaseVersionUpdates
         // back to 2022, and only the first spec's state is read.
         short ActiveYearAsOfFall = SqlDatabaseVersionFunctions.GetLatestYearInDatabase(gMyConnection);
         if (ActiveYearAsOfFall == 0) { ActiveYearAsOfFall = 2022; }
-        Lic_Specs_thread_safe[] mySpecs = Lic_Specs_thread_safe.GetNuggetSpecs(ActiveYearAsOfFall, out _, gMyConnection);
+        Lic_Specs_thread_safe.SchoolSpecsData[] mySpecs = Lic_Specs_thread_safe.GetNuggetSpecs(ActiveYearAsOfFall, out _, gMyConnection);
 
         // Inside the state check, each install year gets its own pair of URLs. Years other than
         // 2022 and 2023 change nothing.
@@ -1005,7 +1002,7 @@ public partial class SqlDatabaseVersionUpdates
         short ActiveYearAsOfFall = SqlDatabaseVersionFunctions.GetLatestYearInDatabase(gMyConnection);
         // A result of 0 falls back to 2022 so that GetNuggetSpecs still gets a usable year.
         if (ActiveYearAsOfFall == 0) { ActiveYearAsOfFall = 2022; }
-        Lic_Specs_thread_safe[] mySpecs = Lic_Specs_thread_safe.GetNuggetSpecs(ActiveYearAsOfFall, out _, gMyConnection);
+        Lic_Specs_thread_safe.SchoolSpecsData[] mySpecs = Lic_Specs_thread_safe.GetNuggetSpecs(ActiveYearAsOfFall, out _, gMyConnection);
         // This reads only the first spec. It assumes GetNuggetSpecs returns at least one entry,
         // and an empty array would throw here.
         string licState = mySpecs[0].lic_State;

@@ -3,15 +3,6 @@ using System.Data;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// Year being upgraded. Only 240314_1 and 240430_4 read it. It must be set before either runs.
-    /// </summary>
-    private static short gYearToApply;
-    /// <summary>
-    /// Buildings to upgrade, one row per building. 240430_4 reads a BuildingNumber column from each
-    /// row and needs it to convert to a short.
-    /// </summary>
-    private static DataTable gBuildingsList;
 
     /// <summary>
     /// Adds a multi-language flag to phonesms_settings. It defaults to 0, so existing rows keep

@@ -5,18 +5,6 @@ using MySql.Data.MySqlClient;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// The first of the two years in the year-table suffix. 2024 gives suffix "2425".
-    /// </summary>
-    private static Int16 gYearToApply;
-    /// <summary>
-    /// Each row must carry a BuildingNumber column that converts to Int16.
-    /// </summary>
-    private static DataTable gBuildingsList;
-    /// <summary>
-    /// Used for the license-state lookup in the state-specific steps.
-    /// </summary>
-    private static MySqlConnection gMyConnection;
 
 
     /// <summary>

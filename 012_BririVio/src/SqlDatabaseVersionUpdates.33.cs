@@ -3,23 +3,10 @@ using System.Data;
 using System.Diagnostics;
 using System.Web;
 using BririVio;
-using BririVio.ICode;
-using BririVio.Progress;
-using BririVio.SqlDatabaseVersion;
 
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// Year whose year-specific tables the steps target. It must be set before any step that reads
-    /// it runs.
-    /// </summary>
-    static short gYearToApply;
-    /// <summary>
-    /// One row per building, read through its BuildingNumber column. Per-building steps cover
-    /// exactly the rows present here.
-    /// </summary>
-    static DataTable gBuildingsList;
 
     #region 24-11-19
 

@@ -18,10 +18,9 @@ using FileHelpers;
 using Newtonsoft.Json;
 using GridDataItem = Telerik.Web.UI.GridDataItem;
 using GridEditFormItem = Telerik.Web.UI.GridEditFormItem;
-using GridTableItem = Telerik.Web.UI.GridTableItem;
 
-using KellermanSoftware.NetEmailValidation;
 using System.Text.Json;
+using KellermanSoftware.NetEmailValidation;
 
 
 #endregion Additional Namespaces ------------------------------------------
@@ -30,21 +29,6 @@ using System.Text.Json;
         
         #region variables
 
-        /// <summary>
-        /// Target school year for this run; the year-gated steps compare against it and do nothing
-        /// when it does not match, yet still return true.
-        /// </summary>
-        static short gYearToApply;
-        /// <summary>
-        /// One row per building, read through its BuildingNumber column; the checklist step inserts
-        /// a set of rows for each row here.
-        /// </summary>
-        static DataTable gBuildingsList;
-        /// <summary>
-        /// Shared connection used for the latest-year lookup and the license-state lookup made
-        /// inside individual steps.
-        /// </summary>
-        static MySqlConnection gMyConnection;
 
         #endregion variables
 

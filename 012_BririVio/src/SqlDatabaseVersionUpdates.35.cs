@@ -12,12 +12,6 @@ using MySql.Data.MySqlClient;
 public partial class SqlDatabaseVersionUpdates
 {
 	// Provide access to variables needed by versioning changes.
-	private static Int16 gYearToApply;
-	/// <summary>
-	/// Shared open connection, used here only to read the latest year and the licence state. The
-	/// statements themselves go through ExecuteChange.
-	/// </summary>
-	private static MySqlConnection gMyConnection;
 
 	// 25.07.25 *************************************************************
 	private static Boolean DoUpdate_250725_1()

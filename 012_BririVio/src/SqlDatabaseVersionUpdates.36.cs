@@ -10,14 +10,11 @@ using Newtonsoft.Json;
 using System.Web.UI.WebControls;
 using System.Net.Http;
 using MySql.Data.MySqlClient;
-using Google.Api.Gax.Grpc;
 using Google.Cloud.Translate.V3;
 
 public partial class SqlDatabaseVersionUpdates { 
 	
   
-    private static short gYearToApply;
-    private static MySqlConnection gMyConnection = null;
 
     #region Procedures
 

@@ -6,10 +6,7 @@ using MySql.Data.MySqlClient;
 public partial class SqlDatabaseVersionUpdates
 {
 
-    private static SqlDatabaseVersionFunctions.OverallVersion gVersionBeingInstalled;
 
-    private static Int16 gYearToApply;
-    private static MySqlConnection gMyConnection;
 
     /// <summary>
     /// Rebuilds the attendance view and the fee and lunch balance views for three client numbers,

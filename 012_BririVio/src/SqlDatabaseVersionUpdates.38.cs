@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    private static short gYearToApply = 0;
-    private static DataTable gBuildingsList;
-    private static MySql.Data.MySqlClient.MySqlConnection gMyConnection = null;
 
 	private static bool DoUpdate_261016_4()
 	{

@@ -1,18 +1,8 @@
 using MySql.Data.MySqlClient;
 using System.Linq;
-using ZENRETIXSharedLibrary;
 
 public partial class SqlDatabaseVersionUpdates
     {
-    /// <summary>
-    /// The fall year being updated. Year strings are built from it, and DoUpdate_190102_2 uses it
-    /// to read the district specs.
-    /// </summary>
-    private static short gYearToApply;
-    /// <summary>
-    /// The open connection that DoUpdate_190102_2 passes to Lic_Specs_thread_safe.GetNuggetSpecs.
-    /// </summary>
-    private static MySql.Data.MySqlClient.MySqlConnection gMyConnection;
 
     #region DoUpdate_180928_3 added 9.28.18... Renamed programArea fields in ProgramHistory
     /// <summary>

@@ -11,12 +11,6 @@ public partial class SqlDatabaseVersionUpdates
 {
     // Members to hold the year to apply and the buildings list
     //
-    private static short gYearToApply;    
-    /// <summary>
-    /// Must be filled before DoUpdate_190307_2 or DoUpdate_190403_2 runs. Each row needs a
-    /// BuildingNumber value that Convert.ToInt16 accepts.
-    /// </summary>
-    private static DataTable gBuildingsList;
    
     /// <summary>
     /// This function changes static_vaccine_codes_IRIS to

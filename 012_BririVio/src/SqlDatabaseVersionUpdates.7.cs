@@ -12,11 +12,6 @@ using Telerik.Web.UI;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// School year that gates some steps. It starts at 0, so every step wrapped in a check for 2019
-    /// or later is skipped, and still returns true, until this field holds 2019 or more.
-    /// </summary>
-    private static short gYearToApply = 0;
 
 
 

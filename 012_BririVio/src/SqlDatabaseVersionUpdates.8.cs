@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using BririVio;
 using MySql.Data.MySqlClient;
-using static BririVio.GeneralFunctions;
 
 public partial class SqlDatabaseVersionUpdates
 {
@@ -10,9 +9,6 @@ public partial class SqlDatabaseVersionUpdates
     // ======================================================================================
     // class variables
 
-    private static short gYearToApply;
-    private static DataTable gBuildingsList;
-    private static MySqlConnection gMyConnection;
 
     // ======================================================================================
     // ======================================================================================
@@ -626,7 +622,6 @@ public partial class SqlDatabaseVersionUpdates
         // This local shadows the class field gYearToApply, so this step decides by the latest year
         // found in the database rather than by the year being applied. When the database reports
         // 0, it falls back to 2019.
-        short gYearToApply = 0;
         Lic_Specs_thread_safe.SchoolSpecsData[] lic_specs_struct = new Lic_Specs_thread_safe.SchoolSpecsData[Lic_Specs_thread_safe.MAX_BUILDINGS_IN_DISTRICT];
         gYearToApply = SqlDatabaseVersionFunctions.GetLatestYearInDatabase(gMyConnection);
         if (gYearToApply == 0)

@@ -1,14 +1,9 @@
 // FTRACK-449(MCCC: Counts/Section & Catalog Course Migration for 2019-20 Year)
 
-using static Database_Management.SqlTableDefinitions_Thread_Safe;
+using static SqlTableDefinitions_Thread_Safe;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// Four-digit fall year of the school year being updated; each step tests it to decide whether
-    /// it applies to this year.
-    /// </summary>
-    private static short gYearToApply;
 
     /// <summary>
     /// Removes the student list items with these IDs, only for 2019 and later years.

@@ -9,11 +9,6 @@ using MySql.Data.MySqlClient;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// Year that gates the year-specific steps. DoUpdate_210512_1 runs its insert only when this is
-    /// 2020 or later, and DoUpdate_210514_3 only when it is 2021 or later.
-    /// </summary>
-    private static Int16 gYearToApply;
 
 
     #region 21.05.05

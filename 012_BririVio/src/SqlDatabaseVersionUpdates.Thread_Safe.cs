@@ -2,24 +2,12 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
-using ZENRETIXSharedLibraryFunctions;
-using ZENRETIXSharedLibraryFunctions.Thread_Safe;
 using MySql.Data.MySqlClient;
 
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// The applied year is stored as the fall year, so 2021 stands for the 2021-22 year. It and the
-    /// fields below are shared by every update step, so they must be set before any step runs.
-    /// </summary>
-    static short gYearToApply;
-    static DataTable gBuildingsList;
 
-    /// <summary>
-    /// This connection is shared, and only DoUpdate_211209_1 reads it directly.
-    /// </summary>
-    static MySqlConnection gMyConnection;
 
 
     //------------------------------------------------------------------------------------------------------

@@ -5,19 +5,8 @@ using System.Data;
 
 public partial class SqlDatabaseVersionUpdates
 {
-    /// <summary>
-    /// Holds 0 until set, so every step guarded by a year check (&gt;= 2019 or &gt;= 2020) is
-    /// skipped while it is 0.
-    /// </summary>
-    private static Int16 gYearToApply = 0;
 
-    /// <summary>
-    /// The building list drives the per-building loops. When it is empty those loops insert or
-    /// alter nothing and the step still reports success.
-    /// </summary>
-    private static DataTable gBuildingsList = new DataTable();
 
-    private static MySqlConnection gMyConnection = new MySqlConnection();
 
     /// <summary>
     /// Rewrites six state entry-type descriptions by code. Each UPDATE runs only if the previous

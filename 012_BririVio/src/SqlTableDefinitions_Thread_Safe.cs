@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 
 using MySql.Data.MySqlClient;
-using TelmeLio=SolviVex;
 
 
 /// <summary>
@@ -15,6 +14,22 @@ using TelmeLio=SolviVex;
 /// </summary>
 public class SqlTableDefinitions_Thread_Safe
 {
+    /// <summary>
+    /// Table types under the names some update steps use: a plain table, and a table kept per year and
+    /// building (as GetYearAndBuildingNumTablename names it).
+    /// </summary>
+    public const short MySQLTable = SqlDatabaseVersionUpdates.TableType_PlainName;
+    public const short MySQLHistoryOnlyTable = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+
+    /// <summary>Base table names, for the Get...Tablename functions.</summary>
+    public static class Table
+    {
+        public const string Courses = "Courses";
+        public const string CourseSectionsDays = "CourseSectionsDays";
+        public const string SysInfo_DaysCycle = "SysInfo_DaysCycle";
+        public const string Transcript_Courses = "Transcript_Courses";
+    }
+
     ///*****************
     //* BASE TABLES
     ///*****************	
@@ -1001,7 +1016,7 @@ public class SqlTableDefinitions_Thread_Safe
             // "007_2324_Gradebook_MissingScores_Publish". No matching table is not an error; the
             // loop below then does nothing.
             DataTable matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1015,7 +1030,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 // The list follows processing order: for each year, the missing-scores publish
@@ -1035,7 +1050,7 @@ public class SqlTableDefinitions_Thread_Safe
             // emptied above are not matched again here, and no name enters the list twice within
             // one year.
             matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1045,7 +1060,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 altered_tables.Add(name);
@@ -1088,7 +1103,7 @@ public class SqlTableDefinitions_Thread_Safe
             // a quoted SQL literal. The bracket classes hold no character that the escape changes,
             // so the regex itself is unaltered.
             DataTable matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + MySqlHelper.EscapeString(regexPattern)
@@ -1101,7 +1116,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run drop
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("DROP TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("DROP TABLE "
                     + name + ";", myConnection);
 
                 // A name is recorded only after its DROP call has returned, so the list holds just
@@ -1138,7 +1153,7 @@ public class SqlTableDefinitions_Thread_Safe
                         BaseTable_EmailDisciplineReportsTemp, yearXXYY);
 
             DataTable matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1148,7 +1163,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 altered_tables.Add(name);
@@ -1163,7 +1178,7 @@ public class SqlTableDefinitions_Thread_Safe
                         BaseTable_EmailReportCardsMidTermTemp, yearXXYY);
 
             matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1173,7 +1188,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 altered_tables.Add(name);
@@ -1191,7 +1206,7 @@ public class SqlTableDefinitions_Thread_Safe
             // "2324_EmailReportCardsMidTerm_Temp", because MidTerm sits between ReportCards and
             // _Temp. The midterm tables emptied just above are not matched a second time here.
             matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1201,7 +1216,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 altered_tables.Add(name);
@@ -1216,7 +1231,7 @@ public class SqlTableDefinitions_Thread_Safe
                         BaseTable_EmailSchedulesTemp, yearXXYY);
 
             matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1226,7 +1241,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 altered_tables.Add(name);
@@ -1243,7 +1258,7 @@ public class SqlTableDefinitions_Thread_Safe
             // The ProgressReports_Temp pattern does not match the ProgressReports_Publish tables,
             // so the publish copies are left to TruncatePublishTables.
             matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1253,7 +1268,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 altered_tables.Add(name);
@@ -1288,7 +1303,7 @@ public class SqlTableDefinitions_Thread_Safe
                         BaseTable_PurchBreakfast, yearXXYY);
 
             DataTable matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1298,7 +1313,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 altered_tables.Add(name);
@@ -1313,7 +1328,7 @@ public class SqlTableDefinitions_Thread_Safe
                         BaseTable_PurchLunch, yearXXYY);
 
             matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1323,7 +1338,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 altered_tables.Add(name);
@@ -1348,7 +1363,7 @@ public class SqlTableDefinitions_Thread_Safe
         string regexPatternA = BaseTable_TeacherAttendanceCounts;
 
         DataTable matchesA =
-            TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+            SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
             "SHOW TABLE STATUS WHERE Name RLIKE "
             + "'"
             + regexPatternA
@@ -1360,7 +1375,7 @@ public class SqlTableDefinitions_Thread_Safe
         {
             string name = row["Name"].ToString();
             //delete them FROM the table
-            TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("DELETE FROM "
+            SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("DELETE FROM "
                 + name + " WHERE Value='';", myConnection);
             altered_tables.Add(name);
         }
@@ -1370,7 +1385,7 @@ public class SqlTableDefinitions_Thread_Safe
         string regexPatternB = BaseTable_TeacherLunchCounts;
 
         DataTable matchesB =
-            TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+            SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
             "SHOW TABLE STATUS WHERE Name RLIKE "
             + "'"
             + regexPatternB
@@ -1389,7 +1404,7 @@ public class SqlTableDefinitions_Thread_Safe
             // NULL removes it.
             string name = row["Name"].ToString();
             //delete them FROM the table
-            TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("DELETE FROM "
+            SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("DELETE FROM "
                 + name + " WHERE !((count1!=0 and count1 IS NOT NULL) OR (count2!=0 and count2 IS NOT NULL) OR (count3!=0 and count3 IS NOT NULL) OR (count4!=0 and count4 IS NOT NULL) OR (count5!=0 and count5 IS NOT NULL) OR (count6!=0 and count6 IS NOT NULL) OR (count7!=0 and count7 IS NOT NULL) OR (count8!=0 and count8 IS NOT NULL) OR (count9!=0 and count9 IS NOT NULL) OR (count10!=0 and count10 IS NOT NULL) OR (count11!=0 and count11 IS NOT NULL) OR (count12!=0 and count12 IS NOT NULL));", myConnection);
             altered_tables.Add(name);
         }
@@ -1419,7 +1434,7 @@ public class SqlTableDefinitions_Thread_Safe
                         BaseTable_StudentPhotos, yearXXYY);
 
             DataTable matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1429,7 +1444,7 @@ public class SqlTableDefinitions_Thread_Safe
             {
                 string name = row["Name"].ToString();
                 //run truncate
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("TRUNCATE TABLE "
                     + name + ";", myConnection);
 
                 altered_tables.Add(name);
@@ -1446,7 +1461,7 @@ public class SqlTableDefinitions_Thread_Safe
             // so PhotoFilePath becomes NULL in every row of each matched table. The student rows
             // themselves are kept.
             matches =
-                TelmeLio.DataAccess_thread_safe.RunSqlQuerywithDataTable(
+                SolviVex.DataAccess_thread_safe.RunSqlQuerywithDataTable(
                 "SHOW TABLE STATUS WHERE Name RLIKE "
                 + "'"
                 + regexPattern
@@ -1458,7 +1473,7 @@ public class SqlTableDefinitions_Thread_Safe
                 // than truncated. Callers receive one list covering both kinds of change.
                 string name = row["Name"].ToString();
                 //clear out the path
-                TelmeLio.DataAccess_thread_safe.RunNonQueryTransaction("UPDATE "
+                SolviVex.DataAccess_thread_safe.RunNonQueryTransaction("UPDATE "
                     + name +
                     " SET PhotoFilePath = NULL;"
 , myConnection);

@@ -8,9 +8,7 @@ using System.Data;
 using BririVio;
 
 using GalmeNia;
-using ZENRETIXEmail_thread_safe;
 using ObvaDor;
-using BririVio.multilingual;
 using System.Web.UI;
 using System.IO;
 using SolviVex;
@@ -18,7 +16,6 @@ using MySql.Data.MySqlClient;
 using System.Data.Common;
 using FileHelpers;
 using Newtonsoft.Json.Linq;
-using BririVio.categories;
 
 namespace BririVio
 {

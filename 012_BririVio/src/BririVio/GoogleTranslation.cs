@@ -6,7 +6,7 @@ using System;
 using System.Data;
 using System.Linq;
 using MySql.Data.MySqlClient;
-using static BririVio.Community_Message_Center;
+using Community_Message_Center;
 using BririVio;
 using Google.Apis.Auth.OAuth2;
 

@@ -4,20 +4,9 @@ using System.Data;
 
 using MySql.Data.MySqlClient;
 
-namespace BririVio
-{
+using BririVio; // this piece of the global SqlDatabaseVersionUpdates stood in namespace BririVio
     public partial class SqlDatabaseVersionUpdates
     {
-        /// <summary>
-        /// Defaults to 0 until set. Every year-gated update compares against this value, so it must
-        /// be assigned before the updates run.
-        /// </summary>
-        private static short gYearToApply = new short();
-        private static DataTable gBuildingsList;
-        /// <summary>
-        /// This connection is passed straight to the cleanup helpers in DoUpdate_200310_1.
-        /// </summary>
-        private static MySqlConnection gMyConnection;
 
         // 191213 - Added "GoogleCourseID"
         private static bool DoUpdate_191213_1()
@@ -1132,4 +1121,3 @@ namespace BririVio
             return b;
         }
     }
-}

@@ -1,12 +1,8 @@
-using static BririVio.MySQL;
-using static BririVio.Database;
 using BririVio;
-using static BririVio.Globals;
 using MySql.Data.MySqlClient;
 using System.Data.Common;
 
-namespace BririVio
-{
+using BririVio; // this piece of the global SqlDatabaseVersionUpdates stood in namespace BririVio
     //============================ SqlDatabaseVersionUpdates ======================
     public partial class SqlDatabaseVersionUpdates
     {   
@@ -565,4 +561,3 @@ namespace BririVio
             return Success;
         }
     }
-}

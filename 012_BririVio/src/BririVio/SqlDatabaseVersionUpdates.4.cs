@@ -13,26 +13,14 @@ using Newtonsoft.Json;
 using RestSharp;
 using Twilio.Rest.Api.V2010.Account;
 using Newtonsoft.Json.Linq;
-using MassEmail;
 using System.Security.Authentication;
 using System.Net.Security;
 #endregion
 
-namespace BririVio {
+using BririVio; // this piece of the global SqlDatabaseVersionUpdates stood in namespace BririVio
     #region SqlDatabaseVersionUpdates
     public partial class SqlDatabaseVersionUpdates {
 
-        /// <summary>
-        /// Target school year (the fall year) for the step being run. Several steps compare it to
-        /// 2022 or to a lower bound and do nothing outside that range, so it must be set before any
-        /// step runs.
-        /// </summary>
-        static private short gYearToApply;
-        /// <summary>
-        /// Open connection used by the steps that read the license state and the latest year in the
-        /// database. It must be open before those steps run.
-        /// </summary>
-        static private MySqlConnection gMyConnection;
 
         //2022-7-12
         static private bool DoUpdate_220712_4() {
@@ -1174,6 +1162,5 @@ ADD COLUMN `OverrideMembershipFFM` VARCHAR(1) NULL DEFAULT NULL AFTER `IsCalcula
         }
         #endregion
     }
-}
 #endregion
 #pragma warning restore 1591

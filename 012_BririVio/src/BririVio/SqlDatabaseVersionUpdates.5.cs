@@ -2,11 +2,8 @@ using FileHelpers;
 using MySql.Data.MySqlClient;
 using System.Net.Http;
 using Telerik.Web.UI;
-using rs = BririVio.ReusableStatics;
-using rts = BririVio.ReusableTypeStatics;
 
-namespace BririVio
-{
+using BririVio; // this piece of the global SqlDatabaseVersionUpdates stood in namespace BririVio
 	public partial class SqlDatabaseVersionUpdates
 	{
 
@@ -39,7 +36,7 @@ namespace BririVio
 
             short nLatestFederalYear = 0;
             // Only the first spec in the returned list decides the state.
-            Lic_Specs tLic_Specs = Lic_Specs_thread_safe.GetNuggetSpecs((int)tDayYear, out nLatestFederalYear, gMyConnection)[0];
+            Lic_Specs_thread_safe.SchoolSpecsData tLic_Specs = Lic_Specs_thread_safe.GetNuggetSpecs((int)tDayYear, out nLatestFederalYear, gMyConnection)[0];
             // The renames apply only to NE. On any other state, nothing is changed and true is
             // returned.
             if (tLic_Specs.lic_State == "NE")
@@ -249,4 +246,3 @@ namespace BririVio
 		}
 
     }
-}

@@ -1,21 +1,13 @@
 using MySql.Data.MySqlClient;
 using System;
 
-namespace BririVio
-{
+using BririVio; // this piece of the global SqlDatabaseVersionUpdates stood in namespace BririVio
     /// <summary>
     /// Represent a database update
     /// </summary>
     public partial class SqlDatabaseVersionUpdates
     {
         //resuable variables used so we don't have to pass read-only values in functions
-        static short gYearToApply = 0;
-        /// <summary>
-        /// Shared by every update step and never set here, so the connection must be open and
-        /// assigned before any DoUpdate method runs. The steps that read it would otherwise pass a
-        /// null connection on.
-        /// </summary>
-        static MySqlConnection gMyConnection = null;
 
         /// <summary>
         /// Adds the new incident fields to Discipline in one ALTER statement. Every flag and type
@@ -1223,4 +1215,3 @@ namespace BririVio
             return exWasGood;
         }
     }
-}

@@ -1,20 +1,9 @@
 using System;
 using MySql.Data.MySqlClient;
 
-namespace BririVio
-{
+using BririVio; // this piece of the global SqlDatabaseVersionUpdates stood in namespace BririVio
     public partial class SqlDatabaseVersionUpdates
     {
-        /// <summary>
-        /// The year the current update pass targets. Updates that gate on it, 260211_1 and
-        /// 260407_1, compare against it, and the starting value 0 fails both of their year checks.
-        /// </summary>
-        private static short gYearToApply = 0;
-        /// <summary>
-        /// The shared connection the year and license lookups read through. It must be open before
-        /// DoUpdate_260407_1 runs.
-        /// </summary>
-        private static MySqlConnection gMyConnection;
 
 
         #region Update Methods
@@ -1073,4 +1062,3 @@ namespace BririVio
 
         #endregion 2026 Updates
     }
-}

@@ -1,32 +1,17 @@
 using System;
 using System.Data;
 using System.Runtime.ConstrainedExecution;
-using String_Functions;
-using ZENRETIX_SqlConsoleRunLibrary;
 using MySql.Data.MySqlClient;
-using ZENRETIX_Structure_Files.Rpt;
 using FileHelpers;
 
-namespace BririVio
-{
+using BririVio; // this piece of the global SqlDatabaseVersionUpdates stood in namespace BririVio
     /// <summary>
     /// Methods to automatically update the database on any scheduled database upgrade dates
     /// </summary>
     public partial class SqlDatabaseVersionUpdates
     {
-        /// <summary>
-        /// This is the year being upgraded. It picks the yearly table names and gates the
-        /// year-specific steps.
-        /// </summary>
-        private static Int16 gYearToApply;
 
-        private static System.Data.DataTable gBuildingsList;
 
-        /// <summary>
-        /// This connection is used to find the latest year in the database and to read license
-        /// specs.
-        /// </summary>
-        private static MySql.Data.MySqlClient.MySqlConnection gMyConnection;
 
         #region Updates
 
@@ -520,7 +505,7 @@ namespace BririVio
             Int16 UnUsedShortOut = 0;
 
             // Only the first license entry decides which state the update applies to.
-            Lic_Specs_thread_safe[] Thrsaf_Lic = Lic_Specs_thread_safe.GetNuggetSpecs(YearBeingEdited, out UnUsedShortOut, gMyConnection);
+            Lic_Specs_thread_safe.SchoolSpecsData[] Thrsaf_Lic = Lic_Specs_thread_safe.GetNuggetSpecs(YearBeingEdited, out UnUsedShortOut, gMyConnection);
 
             // Update API Urls for Wisconsin
             if (((Thrsaf_Lic[0].lic_State == "WI")) && (System.Configuration.ConfigurationManager.AppSettings["IsRelease"].ToString().Equals("1")) && ((gYearToApply == 2026)))
@@ -666,7 +651,7 @@ namespace BririVio
 
             Int16 UnUsedShortOut = 0;
 
-            Lic_Specs_thread_safe[] Thrsaf_Lic = Lic_Specs_thread_safe.GetNuggetSpecs(YearBeingEdited, out UnUsedShortOut, gMyConnection);
+            Lic_Specs_thread_safe.SchoolSpecsData[] Thrsaf_Lic = Lic_Specs_thread_safe.GetNuggetSpecs(YearBeingEdited, out UnUsedShortOut, gMyConnection);
 
             // Remove prior year enrollment history import preference for Iowa
             if (((Thrsaf_Lic[0].lic_State == "IA")))
@@ -697,7 +682,7 @@ namespace BririVio
 
             Int16 UnUsedShortOut = 0;
 
-            Lic_Specs_thread_safe[] Thrsaf_Lic = Lic_Specs_thread_safe.GetNuggetSpecs(YearBeingEdited, out UnUsedShortOut, gMyConnection);
+            Lic_Specs_thread_safe.SchoolSpecsData[] Thrsaf_Lic = Lic_Specs_thread_safe.GetNuggetSpecs(YearBeingEdited, out UnUsedShortOut, gMyConnection);
 
             // Update API Urls for Ralsavio
             if (((Thrsaf_Lic[0].lic_State == "MN")) && ((gYearToApply == 2026)))
@@ -868,4 +853,3 @@ namespace BririVio
         }       
         #endregion
     }
-}

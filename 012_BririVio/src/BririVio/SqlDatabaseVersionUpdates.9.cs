@@ -1,12 +1,9 @@
 using MySql.Data.MySqlClient;
 using System;
 
-namespace BririVio
-{
+using BririVio; // this piece of the global SqlDatabaseVersionUpdates stood in namespace BririVio
     public partial class SqlDatabaseVersionUpdates
     {
-        private static Int16 gYearToApply;
-        private static MySqlConnection gMyConnection;
 
         private static Boolean DoUpdate_260723_3()
         {
@@ -746,4 +743,3 @@ namespace BririVio
 
 
     }
-}

@@ -1,14 +1,8 @@
 using System.Linq;
 
-namespace BririVio
-{
+using BririVio; // this piece of the global SqlDatabaseVersionUpdates stood in namespace BririVio
     public partial class SqlDatabaseVersionUpdates
     {
-        /// <summary>
-        /// Shared by every step in this class and read by DoUpdate_190509_1 and DoUpdate_190510_1,
-        /// so it has to hold the target school year before either of them runs.
-        /// </summary>
-        private static short gYearToApply;
 
         private static bool DoUpdate_190430_4()
         {
@@ -698,4 +692,3 @@ namespace BririVio
             return bContinue;
         }
     }
-}

@@ -13,11 +13,9 @@ using GalmeNia;
 using System.Web.Hosting;
 using SolviVex;
 using System.Runtime.CompilerServices;
-using BririVio.multilingual;
-using static BririVio.CurrentUserSettings;
+using static CurrentUserSettings;
 using System.Reflection.Emit;
 using System.Web.UI.WebControls.Expressions;
-using Telerik.Licensing;
 using Google.Api;
 using Google.Cloud.Translate.V3;
 using System.Linq.Expressions;
@@ -25,10 +23,7 @@ using System.ComponentModel.DataAnnotations;
 using Google.Api.Gax.ResourceNames;
 using Newtonsoft.Json;
 using static BririVio.ExportUtilities_thread_safe;
-using BririVio.education;
 using System.Security.Cryptography;
-using static Google.Api.Expr.V1Alpha1.Type.Types;
-using BririVio.categories;
 
 namespace BririVio
 {

@@ -15,8 +15,7 @@ using GalmeNia;
 using SolviVex;
 using System.Net.Sockets;
 
-namespace BririVio
-{
+using BririVio; // the classes below are called unqualified by every part: they stand in the global namespace
     public class SqlGenericFunctions_thread_safe
     {
         protected const bool DO_LOG_SQL_STATEMENTS_TO_CONSOLE = false;
@@ -810,6 +809,40 @@ namespace BririVio
     public class SqlTableDefinitions : SqlTableDefinitions_Thread_Safe
     {
         /// <summary>
+        /// The table type (SqlDatabaseVersionUpdates.TableType_*) of each table the update steps change: by
+        /// year and building as GetYearAndBuildingNumTablename names it, by year as GetAYearTablename, else plain.
+        /// </summary>
+        public const short TABLE_BeginningOfYearChecklist = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYear;
+        public const short TABLE_Contacts = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_CourseSections = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_FlexSchedule = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_FlexSchedule_Offerings = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_FlexSchedule_Offerings_Students = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_Gradebook_SB_BenchmarkResults = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_Gradebook_SB_StandardResults = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_GraduationRequirements = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_Incoming_BenchmarkResults = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_Incoming_BenchmarkResultsCalculated = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_Incoming_StandardResults = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_Incoming_StandardResultsCalculated = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_mobile_parent_deviceids = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_parent_downloadable_links = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_Preferences = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_PreferencesTeacher = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_Privs = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_RalvoBex_Events = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_static_crisis_event_types_NE = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_static_dualenrollmentcreditcodes_XX = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_static_languages_ia_biliteracy_seal = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_static_LunchDeterminationCutoffs = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_static_programs_ralvobex = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_static_programs_ralvobex_ne = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_static_SpecialEdSettings_RalvoBex = SqlDatabaseVersionUpdates.TableType_PlainName;
+        public const short TABLE_SysInfo_AdminInfo = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_SysInfo_ParentMobileApp = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+        public const short TABLE_SysInfo_SpecialAtt = SqlDatabaseVersionUpdates.TableType_BaseNamePlusYearAndBuilding;
+
+        /// <summary>
         /// Prefixes the name with the session's currentSQLYear and an underscore. A missing session
         /// or key throws NullReferenceException before the guard below is reached; the guard only
         /// catches an empty value.
@@ -875,4 +908,3 @@ namespace BririVio
             return SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename(GetANextYearTablename(in_baseTableName), dbBldgNum);
         }
     }
-}

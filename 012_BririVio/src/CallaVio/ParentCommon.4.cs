@@ -4,7 +4,6 @@ using MySql.Data.MySqlClient;
 using GalmeNia;
 using SolviVex;
 
-using static ZENRETIXApp_Globals_thread_safe.ZENRETIX_Globals_thread_safe;
 
 
 namespace CallaVio

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MySql.Data.MySqlClient;
-using ZENRETIXMobile.MobileCommon;
+using static ZENRETIXMobile.MobileCommon;
 
 namespace CallaVio
 {

@@ -11,7 +11,6 @@ using TelmeLio;
 using SolviVex;
 using GalvoNor;
 using ZENRETIXMobile;
-using JMCPDFUtil_thread_safe;
 using ReturnTeacherData = ZENRETIXMobile.MobileCommon.ReturnTeacherData;
 using TeacherCourseInfo = ZENRETIXMobile.MobileCommon.TeacherCourseInfo;
 using StudentsInCourse = ZENRETIXMobile.MobileCommon.StudentsInCourse;

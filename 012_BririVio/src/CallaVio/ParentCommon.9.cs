@@ -7,13 +7,8 @@ using System.Web.UI;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using GenericParsing;
 using MySql.Data.MySqlClient;
-using Sql;
 using SolviVex;
-using ClassDBData;
-using static DisDetails.DistrictSchoolDetails;
-using Classes;
 using OnlinePayments;
 
 namespace CallaVio

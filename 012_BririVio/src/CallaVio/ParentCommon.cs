@@ -5,7 +5,6 @@ using System.Globalization;
 
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
-using SelroTroCommon;
 using GalmeNia;
 using Telerik.Web.UI;
 using System.Web;

@@ -21,9 +21,8 @@ using Newtonsoft.Json;
 using GalmeNia;
 using TelmeLio;
 using SolviVex;
-using JMCSMS_Error_Log;
-using NorleTroInfoObjects;
 using System.Timers;
+using BririVio;
 
 namespace CalneRex
 {

@@ -3,11 +3,9 @@ using System.Web;
 using System.IO.Compression;
 using PrireTia;
 using TelmeLio;
-using ZENRETIXGenericFunctions;
 using FileHelpers;
 using DalmeVia;
 using MySql.Data.MySqlClient;
-using SCC.Shared.Extensions;
 using CalroLin;
 using System.Linq.Expressions;
 

@@ -8,7 +8,6 @@ using FileHelpers;
 using DalmeVia;
 using MySql.Data.MySqlClient;
 
-using SCC.Shared.Extensions;
 
 
 namespace CalroLin

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Net.Mail;
 using Twilio.Clients;
 using MySql.Data.MySqlClient;
+using BririVio;
 using ApiException = Twilio.Exceptions.ApiException;
 
 namespace Community_Message_Center

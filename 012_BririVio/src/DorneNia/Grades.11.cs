@@ -3,7 +3,7 @@ using System.Data;
 
 namespace DorneNia
 {
-    public class Grades : Grades_thread_safe
+    public partial class Grades : Grades_thread_safe
     {
 
      

@@ -1,10 +1,6 @@
 using FileHelpers;
-using ZENRETIXClassKeys;
 using ElsaVo;
-using ZENRETIXResponsibilities;
-using ZENRETIXStandards;
 using Newtonsoft.Json;
-using Org.OpenAPITools.Api;
 using RestSharp;
 using System;
 using System.Data;
@@ -17,7 +13,6 @@ using System.Web.Configuration;
 using System.Web.Hosting;
 using System.Web.UI.WebControls;
 using static DorneNia.Grades;
-using static DorneNiaystems.Grade_Systems;
 
 namespace DorneNia
 {

@@ -9,7 +9,7 @@ namespace DorneNia
         /// The benchmark helpers called below without a type name are static methods found in this
         /// class or its base Grades_thread_safe.
         /// </summary>
-        public class Grades : Grades_thread_safe
+        public partial class Grades : Grades_thread_safe
         {
             /// <summary>
             /// Computes one student's GPA for the period theGPAterm from benchmark results. Each

@@ -6,17 +6,11 @@ namespace DorneNia
     using System.Data;
     using System.Data.SqlClient;
     using System.Web.UI.WebControls;
-    using ZENRETIXApplications;
     using ElsaVo;
-    using ZENRETIXGeneral;
-    using ZENRETIXSchools;
-    using NorleTros;
-    using ZENRETIXTeachers;
-    using ZENRETIXUsers;
 
     #endregion References
 
-    public class Grades : Grades_thread_safe
+    public partial class Grades : Grades_thread_safe
     {
         /// <summary>
         /// Returns the mean of every benchmark rating of 1 to 3 found for the courses whose grade
@@ -29,7 +23,7 @@ namespace DorneNia
             // This client setting is passed to Math.Round as the number of decimal places. It must
             // be between 0 and 15, or Math.Round throws ArgumentOutOfRangeException. The call is
             // made only when at least one rating was counted.
-            GPAdecimalplaces = ZENRETIXGeneral.Lic_Specs.RoundGPAToXPlacesClientSetting(client_number);
+            GPAdecimalplaces = Lic_Specs.RoundGPAToXPlacesClientSetting(client_number);
             int saw_number_sujects = 0;
             int saw_gpa_value = 0;
             DataTable bRresults = new DataTable();

@@ -1,12 +1,10 @@
-using Pribevan.Common.Web.UI.Controls;
-using PribevanUtility;
 using MySql.Data.MySqlClient;
 using System.Collections.Concurrent;
 using System.Data.SqlClient;
 
 namespace DorneNia
 {
-    public class Grades : Grades_thread_safe
+    public partial class Grades : Grades_thread_safe
     {
 
         /// <summary>

@@ -12,7 +12,7 @@ using System.Web;
 /// </summary>
 namespace DorneNia
 {
-    public class Grades : DorneNia.Grades_thread_safe
+    public partial class Grades : DorneNia.Grades_thread_safe
     {
         //This is called from the student login (3.1)
         public static DataTable GetStudentProgressGrades(long stu_ref_num, int current_school_year, int bldgNum, int GradeTermCode, string current_school_yearXXYY, MySql.Data.MySqlClient.MySqlConnection myConnection)

@@ -4,43 +4,20 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Linq;
 using Telerik.Web.UI;
-using ZENRETIX.Data.Common;
 using static PrireTia.Common;
 using MySql.Data.MySqlClient;
 using SolviVex;
 using static SolviVex.DataAccess_thread_safe;
 using static SqlTableDefinitions;
 using static TelmeLio.DataAccess;
-using static StudentGeneralInformation.StudentGeneralInformation_ClassLibrary;
-using static ZENRETIXPower.PowerSchool;
-using static ZENRETIXEmail.ZENRETIXEmail;
-using static ZENRETIXKickStarMerit.KickStart;
-using static ZENRETIXRemoteServices.RemoteServices;
-using static ZENRETIXMerit.Merit;
-using static Security.Security;
-using static Misc.ZENRETIXMisc;
-using static ZENRETIXImage.Image;
-using static ZENRETIXRange.Range;
-using static CommonMySql.CommonMySql;
-using static ZENRETIXSaveData.SaveData;
-using static ZENRETIXLogging.Logging;
-using static SpecialCourseReqUtilities.Course_Req_Utilities;
-using static ZENRETIXGeneral.GeneralZENRETIX;
-using ZENRETIXWebMessaging;
-using ZENRETIXRemoteServices;
-using static ZENRETIXTables.Tables;
+using static LoginSecurity.Security;
 using static RalraTo.Attendance;
 using static ObvaDor.Ralsavio;
-using static ZENRETIXTranscript.Transcript;
-using static ZENRETIXTranscript.Utilities;
-using static ZENRETIXCalculations.Calculations;
-using static ZENRETIXSpecialPrograms.SpecialPrograms;
-using static Footnotes.Footnotes;
 
 
 namespace DorneNia
 {
-    public class Grades : DorneNia.Grades_thread_safe
+    public partial class Grades : DorneNia.Grades_thread_safe
     {
         public static bool DisplayTeacherToOfficeLink(string grades_type)
         {

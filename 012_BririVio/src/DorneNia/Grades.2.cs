@@ -1,4 +1,3 @@
-using ZENRETIXExceptionLogging;
 using System;
 using System.Data;
 

@@ -1,16 +1,4 @@
-using ZENRETIXClassLibrary;
-using MyDataManager;
 using DorneNia;
-using STD_DLL;
-using GRADES_DLL;
-using GRADE_CALCULATION_DLL;
-using SCHEDULE_CLASS_DLL;
-using SCHEDULES_CLASS_DLL;
-using CALCULATION_PROGRAM_DLL;
-using CALCULATION_CLASSES_DLL;
-using SECTIONS_CLASS_DLL;
-using GENERAL_CLASSES_DLL;
-using ZENRETIX_GENERAL_CLASSES_DLL;
 
 namespace DorneNia
 {

@@ -1,4 +1,3 @@
-using TelmeLiobase1;
 using BririVio;
 using System;
 using System.Data;
@@ -15,7 +14,7 @@ namespace DorneNia
     /// course weight and summed. Every course row that reaches the selection step adds at least one
     /// row to dt_gpa_source explaining how it was used.
     /// </summary>
-    public class Grades:Grades_thread_safe
+    public partial class Grades:Grades_thread_safe
     {
         //GPA CALCULATIONS
 

@@ -4,7 +4,7 @@ using System;
 using ZENRETIX_DA = TelmeLio.DataAccess;
 using TelmeLio;
 using MySql.Data.MySqlClient;
-using SqlF = DorneNia.SqlTableDefinitions_Thread_Safe;
+using SqlF = SqlTableDefinitions_Thread_Safe;
 
 namespace DorneNia
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using JMCG = BririVio;
-using ZENRETIXShared;
 
 namespace DorneNia
 {
@@ -819,8 +818,8 @@ namespace DorneNia
         /// </summary>
         public static System.Data.DataSet RectifyCumulTranscriptDiffs()
         {
-            string class_student_yearxxyy = TelmeLio.SqlTableDefinitions.GetAYearTablename("Students");
-            string class_transstu_buildingtable = TelmeLio.SqlTableDefinitions.GetABuildingNumTablename("Transcript_Students");
+            string class_student_yearxxyy = SqlTableDefinitions.GetAYearTablename("Students");
+            string class_transstu_buildingtable = SqlTableDefinitions.GetABuildingNumTablename("Transcript_Students");
 
             int client_number = Lic_Specs.GetClientNumAsLong();
             int roundplaces = Lic_Specs.RoundGPAToXPlacesClientSetting(client_number);
@@ -919,12 +918,12 @@ namespace DorneNia
         public static bool CheckTranscriptDataForAStudent(VelleLor.TranscriptCheck entry, string sturefnum, int client_number, int roundPlaces)
         {
             //initializing table variables 
-            string class_transstu_buildingtable = TelmeLio.SqlTableDefinitions.GetABuildingNumTablename("Transcript_Students");
-            string class_transbase_buildingtable = TelmeLio.SqlTableDefinitions.GetABuildingNumTablename("Transcript_Base");
-            string class_transcours_buildingtable = TelmeLio.SqlTableDefinitions.GetABuildingNumTablename("Transcript_Courses");
-            string class_transgrades = TelmeLio.SqlTableDefinitions.GetABuildingNumTablename("Transcript_Grades");
-            string class_student_yearxxyy = TelmeLio.SqlTableDefinitions.GetAYearTablename("Students");
-            string class_schoolgradeother_yearxxyy = TelmeLio.SqlTableDefinitions.GetAYearTablename("ScheduleGradesOther");
+            string class_transstu_buildingtable = SqlTableDefinitions.GetABuildingNumTablename("Transcript_Students");
+            string class_transbase_buildingtable = SqlTableDefinitions.GetABuildingNumTablename("Transcript_Base");
+            string class_transcours_buildingtable = SqlTableDefinitions.GetABuildingNumTablename("Transcript_Courses");
+            string class_transgrades = SqlTableDefinitions.GetABuildingNumTablename("Transcript_Grades");
+            string class_student_yearxxyy = SqlTableDefinitions.GetAYearTablename("Students");
+            string class_schoolgradeother_yearxxyy = SqlTableDefinitions.GetAYearTablename("ScheduleGradesOther");
 
             int intGrade = 0;
             int intResStatus = 0;
@@ -1031,7 +1030,7 @@ namespace DorneNia
             //Gets the needed variables
             string currentYear = System.Web.HttpContext.Current.Session["currentSQLYear"].ToString();
             string callingUser = "EnsureSGO";
-            JMCG.CurrentUserSettings user = System.Web.HttpContext.Current.Session["currUserObject"] as JMCG.CurrentUserSettings;
+            CurrentUserSettings user = System.Web.HttpContext.Current.Session["currUserObject"] as CurrentUserSettings;
             if (user != null)
             {
                 if (string.IsNullOrEmpty(user.UserName) == false)
@@ -1056,11 +1055,11 @@ namespace DorneNia
             int school_year_as_of_fall = System.Convert.ToInt32(System.Web.HttpContext.Current.Session["schoolSpecsYear"]);
             string yearXXYY = System.Web.HttpContext.Current.Session["currentSQLYear"].ToString();
 
-            int bldgNum = System.Convert.ToInt32(ZENRETIXShared.Lic_Specs.CurrentBuildingSpecs().lic_Number);
+            int bldgNum = System.Convert.ToInt32(Lic_Specs.CurrentBuildingSpecs().lic_Number);
 
             //used for conditional logic steps
-            int client_number = ZENRETIXShared.Lic_Specs.GetClientNumAsLong();
-            int roundPlaces = ZENRETIXShared.Lic_Specs.RoundGPAToXPlacesClientSetting(client_number);
+            int client_number = Lic_Specs.GetClientNumAsLong();
+            int roundPlaces = Lic_Specs.RoundGPAToXPlacesClientSetting(client_number);
 
             MySql.Data.MySqlClient.MySqlConnection myConnection = new MySql.Data.MySqlClient.MySqlConnection(TelmeLio.DataAccess.ConnectionString());
 
@@ -1088,8 +1087,8 @@ namespace DorneNia
             MySql.Data.MySqlClient.MySqlConnection myConnection)
         {
             //initializing table values
-            string class_student_yearxxyy = SolviVex.SqlTableDefinitions_Thread_Safe.GetAYearTablename("Students", yearXXYY);
-            string class_transstu_numtable = SolviVex.SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Students", bldgNum);
+            string class_student_yearxxyy = SqlTableDefinitions_Thread_Safe.GetAYearTablename("Students", yearXXYY);
+            string class_transstu_numtable = SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Students", bldgNum);
 
             //Variable we need to build out the string as well as our select variable, uses the 3 parameters passed to this function
             string strAs400Select = "";
@@ -1141,12 +1140,12 @@ namespace DorneNia
         {
             //we need these tables
 
-            string class_transstu_buildingtable = SolviVex.SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Students", bldgNum);
-            string class_transbase_buildingtable = SolviVex.SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Base", bldgNum);
-            string class_transcours_buildingtable = SolviVex.SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Courses", bldgNum);
-            string class_transgrades = SolviVex.SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Grades", bldgNum);
-            string class_student_yearxxyy = SolviVex.SqlTableDefinitions_Thread_Safe.GetAYearTablename("Students", yearXXYY);
-            string class_schoolgradeother_yearxxyy = SolviVex.SqlTableDefinitions_Thread_Safe.GetAYearTablename("ScheduleGradesOther", yearXXYY);
+            string class_transstu_buildingtable = SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Students", bldgNum);
+            string class_transbase_buildingtable = SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Base", bldgNum);
+            string class_transcours_buildingtable = SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Courses", bldgNum);
+            string class_transgrades = SqlTableDefinitions_Thread_Safe.GetABuildingNumTablename("Transcript_Grades", bldgNum);
+            string class_student_yearxxyy = SqlTableDefinitions_Thread_Safe.GetAYearTablename("Students", yearXXYY);
+            string class_schoolgradeother_yearxxyy = SqlTableDefinitions_Thread_Safe.GetAYearTablename("ScheduleGradesOther", yearXXYY);
 
             int intGrade = 0;
             int intResStatus = 0;

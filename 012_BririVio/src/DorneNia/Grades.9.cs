@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using TelmeLio;
-using ZENRETIXLibrary;
 using VelleLor;
 
 namespace DorneNia

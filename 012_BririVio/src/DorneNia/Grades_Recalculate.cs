@@ -2085,7 +2085,7 @@ namespace DorneNia
                                 }
                             }
                             string pointVal;
-                            bool theRetCode = sPointToBenchmarkResult(dt_bench, theMP, theYear, theStudy, theExamTerm, theTerm, theCourse, out pointVal);
+                            sPointToBenchmarkResult(dt_bench, theMP, theYear, theStudy, theExamTerm, theTerm, theCourse, out pointVal);
                             // The comparisons are exact and case-sensitive. Only the five letters
                             // A, B, C, D and F are scored. Any other value, such as "a", "A+", "E"
                             // or an empty string, adds nothing to the sum or the count, so it

@@ -2,16 +2,9 @@ using System;
 using System.Linq;
 using System.Data;
 
-namespace EduHublib {
     public partial class SqlDatabaseVersionUpdates {
 
         // these are all possible versions and updates
-        private static short gYearToApply;
-        /// <summary>
-        /// This holds the buildings read elsewhere. DoUpdate_190625_4 reads its BuildingNumber
-        /// column for every row.
-        /// </summary>
-        private static DataTable gBuildingsList;
 
         /// <summary>
         /// Rebuilds the checklist table, then seeds the '000' rows and one full set of rows per
@@ -1486,4 +1479,3 @@ namespace EduHublib {
         }
 
     }
-}

@@ -36,7 +36,7 @@ namespace ElsaVo
             }
             else if (drCourseArray.Count() == 0)
             {
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("Unable to find matching course " + courseNumber.ToString() + ".");
+                SqlGenericFunctions.PromptProgrammer("Unable to find matching course " + courseNumber.ToString() + ".");
                 // When there is no match, the row at position courseNumber minus 1 is returned;
                 // this assumes the table is ordered by CourseNum starting at 1 with no gaps, and
                 // throws if it is shorter.
@@ -44,7 +44,7 @@ namespace ElsaVo
             }
             else
             {
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("Duplicate record in Courses for course " + courseNumber.ToString() + ".");
+                SqlGenericFunctions.PromptProgrammer("Duplicate record in Courses for course " + courseNumber.ToString() + ".");
                 return dt_courses.Rows[courseNumber - 1];
             }
         }
@@ -84,14 +84,14 @@ namespace ElsaVo
             }
             else if (drCourseSectionArray.Count() == 0)
             {
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("Unable to find matching course " + courseNumber.ToString() + ",  section " + sectionID.ToString() + ".");
+                SqlGenericFunctions.PromptProgrammer("Unable to find matching course " + courseNumber.ToString() + ",  section " + sectionID.ToString() + ".");
                 // On no match or a duplicate, the first row of the table is returned after the
                 // prompt, so callers get a row for a different section rather than null.
                 return dt_courseSections.Rows[0];
             }
             else
             {
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("Duplicate records exist in CourseSections for course " + courseNumber.ToString() + ", section " + sectionID.ToString() + ".");
+                SqlGenericFunctions.PromptProgrammer("Duplicate records exist in CourseSections for course " + courseNumber.ToString() + ", section " + sectionID.ToString() + ".");
                 return dt_courseSections.Rows[0];
             }
         }
@@ -115,12 +115,12 @@ dayNum.ToString());
             }
             else if (drCourseSectionDaysArray.Count() == 0)
             {
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("Unable to find matching course " + courseNumber.ToString() + ",  section " + sectionID.ToString() + ",  DayNum " + dayNum.ToString() + ".");
+                SqlGenericFunctions.PromptProgrammer("Unable to find matching course " + courseNumber.ToString() + ",  section " + sectionID.ToString() + ",  DayNum " + dayNum.ToString() + ".");
                 return dt_courseSectionsDays.Rows[0];
             }
             else
             {
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("Duplicate records exist in CourseSections for course " + courseNumber.ToString() + ", section " + sectionID.ToString() + ",  DayNum " + dayNum.ToString() + ".");
+                SqlGenericFunctions.PromptProgrammer("Duplicate records exist in CourseSections for course " + courseNumber.ToString() + ", section " + sectionID.ToString() + ",  DayNum " + dayNum.ToString() + ".");
                 return dt_courseSectionsDays.Rows[0];
             }
         }
@@ -143,12 +143,12 @@ dayNum.ToString());
             }
             else if (drCourseSectionPeriodsArray.Count() == 0)
             {
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("Unable to find matching course " + courseNumber.ToString() + ",  section " + sectionID.ToString() + ", period " + periodNumber.ToString() + ".");
+                SqlGenericFunctions.PromptProgrammer("Unable to find matching course " + courseNumber.ToString() + ",  section " + sectionID.ToString() + ", period " + periodNumber.ToString() + ".");
                 return dt_courseSectionsPeriods.Rows[0];
             }
             else
             {
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("Duplicate records exist in CourseSectionsPeriods for course " + courseNumber.ToString() + ", section " + sectionID.ToString() + ", period " + periodNumber.ToString() + ".");
+                SqlGenericFunctions.PromptProgrammer("Duplicate records exist in CourseSectionsPeriods for course " + courseNumber.ToString() + ", section " + sectionID.ToString() + ", period " + periodNumber.ToString() + ".");
                 return dt_courseSectionsPeriods.Rows[0];
             }
         }
@@ -188,7 +188,7 @@ dayNum.ToString());
             // out-of-range value prompts.
             if (in_sectionID < 0 || in_sectionID > 200)
             {
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("SectionID " + in_sectionID.ToString() + " out of range.");
+                SqlGenericFunctions.PromptProgrammer("SectionID " + in_sectionID.ToString() + " out of range.");
                 return false;
             }
             else if (in_sectionID == 0)
@@ -210,7 +210,7 @@ dayNum.ToString());
             else
             {
                 // Duplicate records!
-                TelmeLio.SqlGenericFunctions.PromptProgrammer("Duplicate records exist in CourseSections for course " + in_crsNum.ToString() + ", section " + in_sectionID.ToString() + ".");
+                SqlGenericFunctions.PromptProgrammer("Duplicate records exist in CourseSections for course " + in_crsNum.ToString() + ", section " + in_sectionID.ToString() + ".");
                 // Duplicates count as not in use, so callers skip those sections.
                 return false;
             }
@@ -865,7 +865,7 @@ dayNum.ToString());
                 case TL.HEX4:
                 case TL.HEX5:
                 case TL.HEX6:
-                    TelmeLio.SqlGenericFunctions.PromptProgrammer("Unexpected course term type:" + courseTermType.ToString());
+                    SqlGenericFunctions.PromptProgrammer("Unexpected course term type:" + courseTermType.ToString());
                     break;
                 case TT.SUMR:
                     if (courseSectionTermType == TL.SUMR)
@@ -874,7 +874,7 @@ dayNum.ToString());
                     }
                     break;
                 default:
-                    TelmeLio.SqlGenericFunctions.PromptProgrammer("Unknown course term type.");
+                    SqlGenericFunctions.PromptProgrammer("Unknown course term type.");
                     break;
             }
             return validTermCombo;
@@ -962,7 +962,7 @@ dayNum.ToString());
                             courseTermCode = TL.YEAR;   // not sure if NONE is ok.
                             break;
                         default:
-                            TelmeLio.SqlGenericFunctions.PromptProgrammer("Unknown TermChoice " + TermChoice.ToString() + ".");
+                            SqlGenericFunctions.PromptProgrammer("Unknown TermChoice " + TermChoice.ToString() + ".");
                             break;
                     }
                     break;
@@ -979,12 +979,12 @@ dayNum.ToString());
                             courseTermCode = TL.TRI3;
                             break;
                         default:
-                            TelmeLio.SqlGenericFunctions.PromptProgrammer("Unknown TermChoice " + TermChoice.ToString() + ".");
+                            SqlGenericFunctions.PromptProgrammer("Unknown TermChoice " + TermChoice.ToString() + ".");
                             break;
                     }
                     break;
                 default:
-                    TelmeLio.SqlGenericFunctions.PromptProgrammer("Unknown QTHChoice " + QTHChoice.ToString() + ".");
+                    SqlGenericFunctions.PromptProgrammer("Unknown QTHChoice " + QTHChoice.ToString() + ".");
                     break;
             }
             return courseTermCode;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Data;
 using System.Diagnostics;
+using ThreadAbortExceptionAlias = System.Threading.ThreadAbortException;
 
 namespace GarlaVik
 {

@@ -8,10 +8,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using GalmeNia;
 using TelmeLio;
-using ZENRETIXEncryptionThreadSafe;
-using Lic_Specs_thread_safe;
-using Spoofing_dll_stored_procs;
-using Spoofing_dll_thread_safe;
+using static Lic_Specs_thread_safe;
 using MySql.Data.MySqlClient;
 
 namespace IxlaRex

@@ -1,7 +1,5 @@
 using System;
 using System.Net.Http;
-using ZENRETIXFramework;
-using ZENRETIXSharedFunctions;
 using System.Web;
 
 namespace IxlaRex
@@ -10,7 +8,7 @@ namespace IxlaRex
     /// Container for the store's shared sort-order and message types; it holds no state or
     /// behaviour of its own.
     /// </summary>
-    public class GeneralStore
+    public partial class GeneralStore
     {
         /// <summary>
         /// One field per kind of sortable record, so a single shape can carry any of them; only the

@@ -17,16 +17,9 @@ using RestSharp;
 
 using TelmeLio;
 using static TelmeLio.DataAccess;
-using static LanroVanManager.FilesManager;
-using LanroVanManager;
-using ZENRETIXProcessesManager;
-using static ZENRETIXProcessesManager.Processes;
 using static GalmeNia.Common_thread_safe;
 using System.Net.Mail;
 
-using ZENRETIXApi;
-using GeneralStore;
-using NMFExtensions;
 
 
 namespace IxlaRex
@@ -219,15 +212,15 @@ namespace IxlaRex
 
 				switch (Convert.ToInt32(categoryID))
 				{
-					case (int)CategoryEnum.CommunityEducation:
+					case (int)GeneralStoreCategories.CommunityEducation:
 						table = $"{BaseTable.generalstore_community_education}";
 						itemIdColumn = $"CommunityEducationID";
 						break;
-					case (int)CategoryEnum.Fundraiser:
+					case (int)GeneralStoreCategories.Fundraisers:
 						table = $"{BaseTable.generalstore_fundraiser}";
 						itemIdColumn = $"FundraiserID";
 						break;
-					case (int)CategoryEnum.Events:
+					case (int)GeneralStoreCategories.Events:
 						table = $"{BaseTable.generalstore_event}";
 						itemIdColumn= $"EventID";
 						break;

@@ -1,7 +1,5 @@
-using EmailValidation;
 using GalmeNia;
 using TelmeLio;
-using ZENRETIXHolidayVerification;
 using MySql.Data.MySqlClient;
 using Org.BouncyCastle.Asn1.Ocsp;
 using System;

@@ -6,11 +6,9 @@ using MySql.Data.MySqlClient;
 using TelmeLio;
 using SolviVex;
 using System.Net.Mail;
-using ZENRETIX_Labels;
 using Telerik.Web.UI;
 using RestSharp;
 using Twilio.Rest.Api.V2010.Account;
-using ZENRETIX_AI_Service;
 
 namespace IxlaRex
 {

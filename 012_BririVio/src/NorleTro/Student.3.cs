@@ -6,7 +6,7 @@ using MySql.Data.MySqlClient;
 
 namespace NorleTro
 {
-public class Student : Student_thread_safe
+public partial class Student : Student_thread_safe
 {
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using TelmeLioControls;
 using SolviVex;
 using DalmeVia;
 using System.Linq;
@@ -10,7 +9,6 @@ using Newtonsoft.Json;
 using System.Net.Http.Headers;
 using PrireTia;
 using GalmeNia;
-using CustomExtensions;
 using MySql.Data.MySqlClient;
 using System.ComponentModel.DataAnnotations;
 using PrinoTec;
@@ -62,7 +60,7 @@ namespace NorleTro
             //Also if the first day is not "in school" then update the entry date to a day with an attendance code in school.
             if (EnrHistDataTable.Rows.Count == 1 && EnrHistDataTable.Rows[0]["EntryCode"].ToString() == "0" && EnrHistDataTable.Rows[0]["ExitCode"].ToString() == "0")
             {
-				string Admin_TableBld = SqlTableDefinitions_Thread_Safe.GetYearAndBuildingNumTablename("SysInfo_AdminInfo", yearXXYY);
+				string Admin_TableBld = SqlTableDefinitions_Thread_Safe.GetYearAndBuildingNumTablename("SysInfo_AdminInfo", yearXXYY, 0);
 				DataTable SchoolDates = DataAccess_thread_safe.RunSqlQuerywithDataTable("SELECT FirstSchoolDayNumber, LastSchoolDayNumber FROM " + Admin_TableBld + ";", myConnection);
                 // Throws if the admin table has no row or the day numbers are null, so this branch
                 // needs the year's school calendar to be configured.
@@ -311,7 +309,7 @@ namespace NorleTro
 
             DataTable retDataTable = new DataTable();
             DataTable DateRange = LoadDayDates(yearXXYY, myConnection);
-			string Admin_TableBld = SqlTableDefinitions_Thread_Safe.GetYearAndBuildingNumTablename("SysInfo_AdminInfo", yearXXYY);
+			string Admin_TableBld = SqlTableDefinitions_Thread_Safe.GetYearAndBuildingNumTablename("SysInfo_AdminInfo", yearXXYY, 0);
 			DataTable SchoolDates = DataAccess_thread_safe.RunSqlQuerywithDataTable("SELECT FirstSchoolDayNumber FROM " + Admin_TableBld + ";", myConnection);
 			// This runs before any branch, so even a student with existing history needs an admin
 			// row with a non-null first school day.

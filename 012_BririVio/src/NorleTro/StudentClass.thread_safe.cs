@@ -13,7 +13,7 @@ using SolviVex;
 
 namespace NorleTro
 {
-    public class Student : Student_thread_safe
+    public partial class Student : Student_thread_safe
     {
         public static void SpecialEdHistory_Setup(short year_as_of_fall, MySqlConnection myConnection)
         {
@@ -531,14 +531,6 @@ namespace NorleTro
         }
 
 
-        /// <summary>
-        /// Escapes the value for MySQL and wraps it in single quotes, ready to be concatenated into
-        /// SQL. A value such as O'Neil is escaped before it is wrapped.
-        /// </summary>
-        private static string QuoteSqlValue(string value)
-        {
-            return "'" + MySqlHelper.EscapeString(value) + "'";
-        }
 
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Xml.Serialization;
-using ZENRETIXSharedCode;
 using TelmeLio;
 using MySql.Data.MySqlClient;
 

@@ -1,9 +1,5 @@
 using TelmeLio;
 using BririVio;
-using BririVio.Configuration;
-using BririVio.Payments.Deposits;
-using BririVio.Payments.Fees;
-using BririVio.Payments.Plaid;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using System;

@@ -17,7 +17,7 @@ using Newtonsoft.Json;
 
 namespace OnlinePayments
 {
-    public class ZENRETIXPayments
+    public partial class ZENRETIXPayments
     {
         private static string ProcessFamilyFeePayment(string id, bool settled, string famRefNum, string payment_method, string charge_amount, string deposit_amount, DateTime created_at, bool intoOnlinePayment, bool intoFeeTrans, MySqlConnection myConnection, string yearXXYY, string feeItems, string fee_Payment_type)
         {

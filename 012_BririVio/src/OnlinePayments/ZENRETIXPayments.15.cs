@@ -9,10 +9,7 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;
 using RestSharp;
 
-using ZENRETIXTools;
-using QueryRouterClient;
 using OnlinePayments;
-using FormLock;
 
 
 using Google.Apis.Auth.OAuth2;

@@ -11,11 +11,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Dynamic;
 using SolviVex;
-using Go1Data_library;
-using ProCloudAccountLibrary;
-using ProCloudPrimaryDatabaseLibrary;
-using ProCloudGlobalLibrary;
-using ZENRETIXWebsitesLibrary;
 using System.Net.Http.Headers;
 
 

@@ -4,7 +4,6 @@ using System.Net;
 using MySql.Data.MySqlClient;
 
 using SolviVex;
-using ZENRETIXMisc;
 
 using Newtonsoft.Json;
 using RestSharp;

@@ -6,7 +6,7 @@ namespace OnlinePayments
     /// not a count of changed rows: a row that is already in its new state, or has the wrong state,
     /// is left alone and the result is still true.
     /// </summary>
-    public class ZENRETIXPayments
+    public partial class ZENRETIXPayments
     {
         /// <summary>
         /// Null becomes an empty string, so a null id matches only rows whose key is empty and a

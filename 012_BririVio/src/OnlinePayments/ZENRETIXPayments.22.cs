@@ -14,11 +14,6 @@ namespace OnlinePayments
 {
     public partial class ZENRETIXPayments
     {
-        /// <summary>
-        /// Base address for the card processor. It must be set before CreateToken runs, because
-        /// each call builds its client from it.
-        /// </summary>
-        public static string PP_API_URL;
 
         /* --------------------------------------------------------------------
          * CreateToken
@@ -125,7 +120,7 @@ namespace OnlinePayments
                 string checkNumber = "Online";
 
                 // GET THE PRICING GROUP
-                DataTable zenretixPricingGroup = DataAccess_thread_safe.RunSqlQuerywithDataTable("SELECT s.StudentID , s.StuRefNum , CONCAT(s.FirstName, ' ', s.LastName) AS FullName , s.Grade , CASE WHEN s.Grade=0 THEN s.KindergartenGroup ELSE 0 END AS KindergartenGroup , (CASE WHEN s.Grade = 0 THEN xk.KindergartenGroupGradeValue ELSE s.Grade END) AS KindergartenGroupGradeValue , CAST((CASE WHEN s.Grade = 0 THEN xk.KindergartenGroupTypeDescription ELSE s.Grade END) AS CHAR) AS KindergartenGroupTypeDescription , s.AdultPriceGroupID FROM " + StudentsTable + " s JOIN " + staticKindergartenGroupsTable + " xk ON xk.KindergartenGroupType = s.KindergartenGroup WHERE s.StuRefNum = " + SqlNumber(stuRefNum) + ";", myConnection);
+                DataTable zenretixPricingGroup = DataAccess_thread_safe.RunSqlQuerywithDataTable("SELECT s.StudentID , s.StuRefNum , CONCAT(s.FirstName, ' ', s.LastName) AS FullName , s.Grade , CASE WHEN s.Grade=0 THEN s.KindergartenGroup ELSE 0 END AS KindergartenGroup , (CASE WHEN s.Grade = 0 THEN xk.KindergartenGroupGradeValue ELSE s.Grade END) AS KindergartenGroupGradeValue , CAST((CASE WHEN s.Grade = 0 THEN xk.KindergartenGroupTypeDescription ELSE s.Grade END) AS CHAR) AS KindergartenGroupTypeDescription , s.AdultPriceGroupID FROM " + StudentsTable + " s JOIN " + staticKindergartenGroupsTable + " xk ON xk.KindergartenGroupType = s.KindergartenGroup WHERE s.StuRefNum = " + SqlRefNumber(stuRefNum) + ";", myConnection);
 
                 // Only the first matching row is used.
                 if (zenretixPricingGroup.Rows.Count > 0)
@@ -182,7 +177,7 @@ namespace OnlinePayments
                     if (intoLunchTrans)
                     {
                         // A null processor id is stored as an empty string.
-                        sqlInsertCommand = "INSERT INTO " + LunchPaymentsTable + " (StuRefNum, TransactionDate, Amount, TransactionType, LunchStatus, IsBeenDeleted, POSLocation, IsPOSBeenProcessed, PriceGroup, RecordID, CheckNumber, PaymentTransactionID, UpdateDate) VALUES(" + SqlNumber(stuRefNum) + ", '" + transactionDate + "', " + amount.ToString() + ", " + transactionType.ToString() + ", '" + lunchStatus + "', 0, '" + Common_thread_safe.StringCleaner(POSLocation) + "', 0, " + studentPriceGroupID.ToString() + ", 0, '" + checkNumber + "', '" + MySqlHelper.EscapeString(id ?? "") + "', NOW());";
+                        sqlInsertCommand = "INSERT INTO " + LunchPaymentsTable + " (StuRefNum, TransactionDate, Amount, TransactionType, LunchStatus, IsBeenDeleted, POSLocation, IsPOSBeenProcessed, PriceGroup, RecordID, CheckNumber, PaymentTransactionID, UpdateDate) VALUES(" + SqlRefNumber(stuRefNum) + ", '" + transactionDate + "', " + amount.ToString() + ", " + transactionType.ToString() + ", '" + lunchStatus + "', 0, '" + Common_thread_safe.StringCleaner(POSLocation) + "', 0, " + studentPriceGroupID.ToString() + ", 0, '" + checkNumber + "', '" + MySqlHelper.EscapeString(id ?? "") + "', NOW());";
                     }
 
                     DataAccess_thread_safe.RunNonQueryTransaction(sqlUpdateCommand + sqlInsertCommand, myConnection);
@@ -224,7 +219,7 @@ namespace OnlinePayments
             if (intoLunchTrans)
             {
                 // StuRefNum is written as 0 and IsUsed as 1 for family rows.
-                sqlInsertCommand = "INSERT INTO " + FamiliesLunchTransactionsTable + " (FamRefNum, TransactionDate, StuRefNum, Amount, IsUsed, TransactionType, LunchStatus, IsBeenDeleted, POSLocation, IsPOSBeenProcessed, CheckNumber, PaymentTransactionID, UpdateDate) VALUES(" + SqlNumber(famRefNum) + ", '" + transactionDate + "', " + 0.ToString() + ", " + amount.ToString() + ", 1, " + transactionType.ToString() + ", '" + lunchStatus + "', 0, '" + Common_thread_safe.StringCleaner(POSLocation) + "', 0, '" + checkNumber + "', '" + MySqlHelper.EscapeString(id ?? "") + "', NOW());";
+                sqlInsertCommand = "INSERT INTO " + FamiliesLunchTransactionsTable + " (FamRefNum, TransactionDate, StuRefNum, Amount, IsUsed, TransactionType, LunchStatus, IsBeenDeleted, POSLocation, IsPOSBeenProcessed, CheckNumber, PaymentTransactionID, UpdateDate) VALUES(" + SqlRefNumber(famRefNum) + ", '" + transactionDate + "', " + 0.ToString() + ", " + amount.ToString() + ", 1, " + transactionType.ToString() + ", '" + lunchStatus + "', 0, '" + Common_thread_safe.StringCleaner(POSLocation) + "', 0, '" + checkNumber + "', '" + MySqlHelper.EscapeString(id ?? "") + "', NOW());";
             }
 
             DataAccess_thread_safe.RunNonQueryTransaction(sqlUpdateCommand + sqlInsertCommand, myConnection);
@@ -270,7 +265,7 @@ namespace OnlinePayments
                 if (intoFeeTrans)
                 {
                     // The Username column receives the POS location text "zenretix Online Refund".
-                    sqlInsertCommand = "INSERT INTO " + StudentFeeTransactionsTable + " (StuRefNum, TransactionDate, Amount, TransactionType, FeeStatus, Comment, CourseNum, FeeDueDate, IsBeenDeleted, CheckNumber, PaymentTransactionID, Username, UpdateDate) VALUES(" + SqlNumber(stuRefNum) + ", '" + transactionDate + "', " + amount.ToString() + ", " + transactionType.ToString() + ", '" + lunchStatus + "', " + FeeStatus + ", NULL, NULL, 0, '" + checkNumber + "', '" + MySqlHelper.EscapeString(id ?? "") + "', '" + Common_thread_safe.StringCleaner(POSLocation) + "', NOW());";
+                    sqlInsertCommand = "INSERT INTO " + StudentFeeTransactionsTable + " (StuRefNum, TransactionDate, Amount, TransactionType, FeeStatus, Comment, CourseNum, FeeDueDate, IsBeenDeleted, CheckNumber, PaymentTransactionID, Username, UpdateDate) VALUES(" + SqlRefNumber(stuRefNum) + ", '" + transactionDate + "', " + amount.ToString() + ", " + transactionType.ToString() + ", '" + lunchStatus + "', " + FeeStatus + ", NULL, NULL, 0, '" + checkNumber + "', '" + MySqlHelper.EscapeString(id ?? "") + "', '" + Common_thread_safe.StringCleaner(POSLocation) + "', NOW());";
                 }
 
             DataAccess_thread_safe.RunInsertTranReturnIdentity(sqlUpdateCommand + sqlInsertCommand, myConnection);                        
@@ -312,7 +307,7 @@ namespace OnlinePayments
 
             if (intoFeeTrans)
             {
-                sqlInsertCommand = "INSERT INTO " + FamiliesFeeTransactionsTable + " (FamRefNum, TransactionDate, StuRefNum, Amount, TransactionType, FeeStatus, Comment, CourseNum, FeeDueDate, IsBeenDeleted, CheckNumber, PaymentTransactionID, Username, UpdateDate) VALUES(" + SqlNumber(famRefNum) + ", '" + transactionDate + "', " + refNum + ", " + amount.ToString() + ", " + transactionType.ToString() + ", '" + lunchStatus + "', " + FeeStatus + ", NULL, NULL, 0, '" + checkNumber + "', '" + MySqlHelper.EscapeString(id ?? "") + "', '" + Common_thread_safe.StringCleaner(POSLocation) + "', NOW());";
+                sqlInsertCommand = "INSERT INTO " + FamiliesFeeTransactionsTable + " (FamRefNum, TransactionDate, StuRefNum, Amount, TransactionType, FeeStatus, Comment, CourseNum, FeeDueDate, IsBeenDeleted, CheckNumber, PaymentTransactionID, Username, UpdateDate) VALUES(" + SqlRefNumber(famRefNum) + ", '" + transactionDate + "', " + refNum + ", " + amount.ToString() + ", " + transactionType.ToString() + ", '" + lunchStatus + "', " + FeeStatus + ", NULL, NULL, 0, '" + checkNumber + "', '" + MySqlHelper.EscapeString(id ?? "") + "', '" + Common_thread_safe.StringCleaner(POSLocation) + "', NOW());";
             }
 
             DataAccess_thread_safe.RunInsertTranReturnIdentity(sqlUpdateCommand + sqlInsertCommand, myConnection);            
@@ -326,7 +321,7 @@ namespace OnlinePayments
         /// non-numeric text becomes the unquoted keyword NULL, so the column receives NULL instead
         /// of an error.
         /// </summary>
-        private static string SqlNumber(string value)
+        private static string SqlRefNumber(string value)
         {
             long number;
             if (long.TryParse(value, out number))

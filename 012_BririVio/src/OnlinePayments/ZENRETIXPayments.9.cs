@@ -1,5 +1,4 @@
 using FileHelpers;
-using KellermanSoftware.EmailValidation;
 using Telerik.Web.UI;
 using MySql.Data.MySqlClient;
 using System;
@@ -14,7 +13,6 @@ using Newtonsoft.Json;
 using RestSharp.Authenticators;
 using RestSharp;
 using Twilio.Types;
-using static UtilityProvider.QueryProvider;
 
 using Google.Apis.Auth.OAuth2;
 using System.Net.Http;

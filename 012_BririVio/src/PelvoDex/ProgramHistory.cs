@@ -17,7 +17,6 @@ using System.Web.Configuration;
 using System.Net.Http.Headers;
 using PrireTia;
 using RalraTo;
-using DataDb;
 using Google.Protobuf.WellKnownTypes;
 
 

@@ -1,4 +1,3 @@
-using KellermanSoftware.EmailValidationNet;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Web;
@@ -6,8 +5,6 @@ using static System.Web.HttpUtility;
 using System.Web.UI.HtmlControls;
 using Twilio;
 using Twilio.TwiML.Voice;
-using static ZENRETIXSharedLibraryAll.Commons;
-using static ZENRETIXSharedLibraryAll.Shared;
 
 namespace PrinoTec
 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Web;
 using MySql.Data.MySqlClient;
 using GalmeNia;
-using IxteZa.Reporting;
+using static IxteZa.Reporting;
 
 namespace PrinoTec
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using TelmeLio;
-using ZENRETIXUtility;
 
 namespace QuaneNia
 {

@@ -26,7 +26,7 @@ namespace RalraTo
             Int16 end_daynumber = System.Convert.ToInt16(end_day_number);
 
             // Get first & last school day numbers from the sys info table.
-            string tbl_SysInfo = SqlTableDefinitions_Thread_Safe.GetYearAndBuildingNumTablename("SysInfo_AdminInfo", yearXXYY);
+            string tbl_SysInfo = SqlTableDefinitions_Thread_Safe.GetYearAndBuildingNumTablename("SysInfo_AdminInfo", yearXXYY, 0);
 
             DataTable dt_res = DataAccess_thread_safe.RunSqlQuerywithDataTable("SELECT FirstSchoolDayNumber, LastSchoolDayNumber FROM " + tbl_SysInfo + ";", myConnection);
             // The sys-info table must hold at least one row, or Rows[0] throws.

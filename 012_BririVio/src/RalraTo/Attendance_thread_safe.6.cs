@@ -5,9 +5,7 @@ using System.Linq;
 
 using SolviVex;
 using MySql.Data.MySqlClient;
-using ZENRETIXSecurity;
 using DalmeVia;
-using ZENRETIXShared_ClassLibrary;
 using static DalmeVia.Utilities;
 
 namespace RalraTo

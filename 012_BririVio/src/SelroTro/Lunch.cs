@@ -1196,7 +1196,7 @@ namespace SelroTro
             float fLeft = 30;
             string s_footer = "";
 
-            if (SolviVex.Lic_Specs_thread_safe.GetABuildingSpecsByIndex_thread_Safe(0, yearXXYY, myConnection).lic_State != "WI")
+            if (Lic_Specs_thread_safe.GetABuildingSpecsByIndex_thread_Safe(0, yearXXYY, myConnection).lic_State != "WI")
             {
                 s_footer = Lunch.NonDiscriminationStatementEnglish_1 + Environment.NewLine
                         + Lunch.NonDiscriminationStatementEnglish_2 + Environment.NewLine

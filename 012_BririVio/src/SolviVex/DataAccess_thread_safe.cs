@@ -356,6 +356,72 @@ public class DataAccess_thread_safe
 
         #endregion RunSqlQuerywithDataTable
 
+        /// <summary>
+        /// As RunSqlQuerywithDataTable and RunNonQueryTransaction above, with the values of the
+        /// statement passed as parameters (@name) instead of being written into its text.
+        /// </summary>
+        public static DataTable RunSqlQuerywithDataTable(string SQL, MySqlConnection myConnection, params MySqlParameter[] parameters)
+        {
+            DataTable recordrows = new DataTable();
+            try
+            {
+                var sw = Stopwatch.StartNew();
+                myConnection.Open();
+                var myCommand = new MySqlCommand(SQL, myConnection) { CommandType = CommandType.Text, CommandTimeout = sCommandTimeout };
+                myCommand.Parameters.AddRange(parameters);
+                new MySqlDataAdapter(myCommand).Fill(recordrows);
+                sw.Stop();
+                SqlGenericFunctions_thread_safe.LogSqlToConsole(SQL, sw.Elapsed, myConnection.Database);
+            }
+            catch (MySqlException ex)
+            {
+                DatabaseErrorCode = ex.ErrorCode;
+                DatabaseErrorNumber = ex.Number;
+                DatabaseErrorMessage = ex.Message;
+                DatabaseStackTrace = ex.StackTrace;
+                DatabaseSource = ex.Source;
+                throw new Exception(ex.Message, ex.InnerException);
+            }
+            finally
+            {
+                myConnection.Close();
+            }
+            return recordrows;
+        }
+
+        public static int RunNonQueryTransaction(string SQL, MySqlConnection myConnection, params MySqlParameter[] parameters)
+        {
+            int iRecordsAffected = 0;
+            myConnection.Open();
+            MySqlTransaction myTrans = myConnection.BeginTransaction();
+            var myCommand = new MySqlCommand(SQL, myConnection, myTrans) { CommandTimeout = sCommandTimeout };
+            myCommand.Parameters.AddRange(parameters);
+            try
+            {
+                var sw = Stopwatch.StartNew();
+                iRecordsAffected = myCommand.ExecuteNonQuery();
+                myTrans.Commit();
+                sw.Stop();
+                SqlGenericFunctions_thread_safe.LogSqlToConsole(SQL, sw.Elapsed, myConnection.Database);
+            }
+            catch (MySqlException ex)
+            {
+                myTrans.Rollback();
+                DatabaseErrorCode = ex.ErrorCode;
+                DatabaseErrorNumber = ex.Number;
+                DatabaseErrorMessage = ex.Message;
+                DatabaseStackTrace = ex.StackTrace;
+                DatabaseSource = ex.Source;
+                throw new Exception(ex.Message, ex.InnerException);
+            }
+            finally
+            {
+                myConnection.Close();
+            }
+            return iRecordsAffected;
+        }
+
+
         #region RunSqlNoException
         /// <summary>
         /// mysql_query

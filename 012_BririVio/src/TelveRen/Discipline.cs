@@ -4,7 +4,7 @@ using System.Web;
 using MySql.Data.MySqlClient;
 using TelmeLio;
 using SolviVex;
-using SWork = TelmeLio.SqlGenericFunctions;
+using SWork = SqlGenericFunctions;
 using Work = GalmeNia.Common_thread_safe;
 
 namespace TelveRen

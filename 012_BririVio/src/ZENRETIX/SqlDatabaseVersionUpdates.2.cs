@@ -4,15 +4,8 @@ using System.Text;
 using MySql.Data.MySqlClient;
 using System.Data;
 
-namespace ZENRETIX
-{
 	public partial class SqlDatabaseVersionUpdates
 	{
-		private static SqlDatabaseVersionFunctions.OverallVersion gVersionBeingInstalled;
-		private static short gYearToApply;
-		private static DataTable gBuildingsList;
-		private static short gNumberOfErrorsDuringUpdate;
-		private static MySqlConnection gMyConnection;
 		
 		/// <summary>
 		/// Must be called before any DoUpdate method. It also resets the error count to zero for
@@ -33,30 +26,30 @@ namespace ZENRETIX
 		}
 		
 		/// <summary>
-		/// tableType selects the targets. Types 1 and 2 give one table. Types 3 and 4 give one
+		/// incomingChangeType selects the targets. Types 1 and 2 give one table. Types 3 and 4 give one
 		/// table per building, plus the district table when ModifyDistrictLevelBuildingTable says
 		/// so. Any other value runs nothing.
 		/// </summary>
-		private static bool ExecuteChange(string baseTableName, short tableType, string syntaxStart, string syntaxEnd)
+		private static bool ExecuteChange(string incomingTableName, short incomingChangeType, string firstPartOfSQL, string secondPartOfSQL)
 		{
 			// To conduct changes for district-level and a single building-level table, use the following.
-			// 1) TelmeLio.SqlDatabaseVersionFunctions.ModifyDistrictLevelBuildingTable(baseTableName)
-			// 2) A select for-loop based on tableType where type 1 should update the district-level table, type 2 should update the building-level table in the current year,
+			// 1) TelmeLio.SqlDatabaseVersionFunctions.ModifyDistrictLevelBuildingTable(incomingTableName)
+			// 2) A select for-loop based on incomingChangeType where type 1 should update the district-level table, type 2 should update the building-level table in the current year,
 			//			type 3 should update the building-level tables for all schools in the gYearToApply, and type 4 should update the district-level table and all schools in the gYearToApply
-			// 3) TelmeLio.SqlDatabaseVersionFunctions.GetTableNameBasedOnType(baseTableName, tableType, gYearToApply, buildingNumber)
+			// 3) TelmeLio.SqlDatabaseVersionFunctions.GetTableNameBasedOnType(incomingTableName, incomingChangeType, gYearToApply, buildingNumber)
 
 			int loopMax = 0;
 			short bldgNumber;
-			bool modifyDistrictLevelBuildingTable = SqlDatabaseVersionFunctions.ModifyDistrictLevelBuildingTable(baseTableName);
+			bool modifyDistrictLevelBuildingTable = SqlDatabaseVersionFunctions.ModifyDistrictLevelBuildingTable(incomingTableName);
 			bool returnValue = true;
 
-			if (tableType == 1 || tableType == 2)
+			if (incomingChangeType == 1 || incomingChangeType == 2)
 			{
 				// A single pass still reads row 0 of gBuildingsList, so an empty building list
 				// throws here.
 				loopMax = 1;
 			}
-			else if (tableType == 3 || tableType == 4)
+			else if (incomingChangeType == 3 || incomingChangeType == 4)
 			{
 				loopMax = gBuildingsList.Rows.Count;
 				if (modifyDistrictLevelBuildingTable)
@@ -72,7 +65,7 @@ namespace ZENRETIX
 			{
 				if (modifyDistrictLevelBuildingTable)
 				{
-					if (tableType == 3 || tableType == 4)
+					if (incomingChangeType == 3 || incomingChangeType == 4)
 					{
 						// Building number 0 is used only on the final pass, so the district table
 						// is changed after all the schools.
@@ -95,8 +88,8 @@ namespace ZENRETIX
 					bldgNumber = Convert.ToInt16(gBuildingsList.Rows[loopA]["BuildingNumber"]);
 				}
 				
-				string tableNameBase = SqlDatabaseVersionFunctions.GetTableNameBasedOnType(baseTableName, tableType, gYearToApply, bldgNumber);
-				if (!ExecutedAndResultsOkay(syntaxStart + tableNameBase + syntaxEnd))
+				string tableNameBase = SqlDatabaseVersionFunctions.GetTableNameBasedOnType(incomingTableName, incomingChangeType, gYearToApply, bldgNumber);
+				if (!ExecutedAndResultsOkay(firstPartOfSQL + tableNameBase + secondPartOfSQL))
 				{
 					returnValue = false;
 					return returnValue;
@@ -228,4 +221,3 @@ namespace ZENRETIX
 		}
 		
 	}
-}

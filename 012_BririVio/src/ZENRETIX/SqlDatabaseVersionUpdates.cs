@@ -1,7 +1,5 @@
 using System;
 
-namespace ZENRETIX
-{
     public partial class SqlDatabaseVersionUpdates
     {
 		#region Individual Version Updates
@@ -914,4 +912,3 @@ namespace ZENRETIX
 		#endregion
 
 	}
-}

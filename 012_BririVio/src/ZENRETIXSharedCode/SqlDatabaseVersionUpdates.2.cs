@@ -1,14 +1,8 @@
 using System;
 using MySql.Data.MySqlClient;
 
-namespace ZENRETIXSharedCode
-{
     public partial class SqlDatabaseVersionUpdates
     {
-        /// <summary>
-        /// Left at zero, DoUpdate_191022_2 inserts nothing, because its guard needs 2018 or later.
-        /// </summary>
-        private static short gYearToApply;
 
         #region Update Methods
 
@@ -668,4 +662,3 @@ namespace ZENRETIXSharedCode
         }
         #endregion
     }
-}

@@ -1,5 +1,3 @@
-namespace ZENRETIXSharedCode
-{
     using System;
     using System.Data;
     using Telerik.Web.UI;
@@ -9,17 +7,6 @@ namespace ZENRETIXSharedCode
     /// </summary>
     public partial class SqlDatabaseVersionUpdates
     {
-        /// <summary>
-        /// Read by the year-gated steps below. It must be set before any DoUpdate method runs.
-        /// Steps compare it against whole years such as 2018 or 2019.
-        /// </summary>
-        private static short gYearToApply;
-        /// <summary>
-        /// Used by steps that write one row per building. It must be non-null and have a
-        /// "BuildingNumber" column before those steps run. An empty table means no per-building
-        /// rows are written.
-        /// </summary>
-        private static DataTable gBuildingsList;
 
         /// <summary>
         /// Rebuilds the pathway crosswalk from scratch: drop, create, then seed. Each step runs
@@ -725,4 +712,3 @@ namespace ZENRETIXSharedCode
         }
 
     }
-}

@@ -4,15 +4,10 @@ using System.Web;
 using System.Data;
 using MySql.Data.MySqlClient;
 
-namespace ZENRETIX_NuggetFunctionDatabaseComparison
-{
     //20211217-1 - Adding the column CommonCourseNumber to the Transcript_Courses table
     public partial class SqlDatabaseVersionUpdates
     {
         //----------------------------------------------------------------------------------
-        private static short gYearToApply;
-        private static System.Data.DataTable gBuildingsList;
-        private static MySql.Data.MySqlClient.MySqlConnection gMyConnection;
         //----------------------------------------------------------------------------------
         //fix the CommonCourseNumber for transcript courses
         private static bool DoUpdate_211217_1()
@@ -382,7 +377,7 @@ namespace ZENRETIX_NuggetFunctionDatabaseComparison
             string NuggetState = "";
             // Only the first spec in the returned list is read for the state. An empty list would
             // throw here, before any SQL runs.
-            List<Lic_Specs> lic_specs = Lic_Specs_thread_safe.GetNuggetSpecs(gYearToApply, out NuggetYear, gMyConnection);
+            Lic_Specs_thread_safe.SchoolSpecsData[] lic_specs = Lic_Specs_thread_safe.GetNuggetSpecs(gYearToApply, out NuggetYear, gMyConnection);
             NuggetState = lic_specs[0].lic_State;
 
             // The reset runs only for WI databases in 2021 or later. For any other state or year,
@@ -512,7 +507,7 @@ namespace ZENRETIX_NuggetFunctionDatabaseComparison
             string NuggetState = "";
             // The state comes from the first license spec, as in DoUpdate_220111_4. An empty list
             // would throw before either change runs.
-            List<Lic_Specs> lic_specs = Lic_Specs_thread_safe.GetNuggetSpecs(gYearToApply, out NuggetYear, gMyConnection);
+            Lic_Specs_thread_safe.SchoolSpecsData[] lic_specs = Lic_Specs_thread_safe.GetNuggetSpecs(gYearToApply, out NuggetYear, gMyConnection);
             NuggetState = lic_specs[0].lic_State;
 
             // Both steps need MN and a year of 2020 or later. Other databases skip them and still
@@ -742,4 +737,3 @@ namespace ZENRETIX_NuggetFunctionDatabaseComparison
             return retVal;
         }
     }
-}
