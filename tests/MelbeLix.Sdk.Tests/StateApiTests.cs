@@ -127,6 +127,22 @@ namespace MelbeLix.Sdk.Tests
         }
 
         [Fact]
+        public void ResponsesCarryTheCallHeadersThePagingLoopsParse()
+        {
+            // 015's paging loops (e.g. ralvobex_ne.54) take Headers as a Dictionary and Int32.Parse
+            // ElapsedMilliseconds and RetriesInvoked on every page.
+            var api = new SessionsApi(server.NewConfiguration());
+            api.PostSessionWithHttpInfo(new RalvoBexSession(sessionName: "Fall", totalInstructionalDays: 90, id: new Guid().ToString()));
+
+            var page = api.GetSessionsWithHttpInfo(0, 25, totalCount: true);
+            System.Collections.Generic.Dictionary<string, string> headers = page.Headers;
+            Assert.Equal("Fall", Assert.Single(page.Data).SessionName);
+            Assert.True(int.Parse(headers["ElapsedMilliseconds"]) >= 0);
+            Assert.Equal(0, int.Parse(headers["RetriesInvoked"]));
+            Assert.Equal("200", headers["HttpStatusCodes"]);
+        }
+
+        [Fact]
         public void ErrorStatusesBecomeApiExceptions()
         {
             var api = new StudentContactAssociationsApi(server.NewConfiguration());

@@ -9,14 +9,14 @@ namespace MelbeLix.Sdk.Client
     {
         public int StatusCode { get; private set; }
 
-        public IDictionary<string, string> Headers { get; private set; }
+        public Dictionary<string, string> Headers { get; private set; }
 
         public T Data { get; private set; }
 
         public ApiResponse(int statusCode, IDictionary<string, string> headers, T data)
         {
             this.StatusCode = statusCode;
-            this.Headers = headers;
+            this.Headers = headers == null ? null : headers as Dictionary<string, string> ?? new Dictionary<string, string>(headers);
             this.Data = data;
         }
     }

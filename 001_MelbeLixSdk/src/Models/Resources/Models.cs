@@ -72,11 +72,25 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class NeDisciplineActionExtension
     {
+        [DataMember(Name="gfsaExpulsionModifiedToLessThanOneYear", EmitDefaultValue=false)]
+        public bool? GfsaExpulsionModifiedToLessThanOneYear { get; set; }
+        [DataMember(Name="unilateralRemovalDescriptor", EmitDefaultValue=false)]
+        public string UnilateralRemovalDescriptor { get; set; }
     }
 
     [DataContract]
     public class NeDisciplineIncidentExtension
     {
+        public NeDisciplineIncidentExtension(bool? homicideIndicator = default, bool? shootingIndicator = default)
+        {
+            this.HomicideIndicator = homicideIndicator;
+            this.ShootingIndicator = shootingIndicator;
+        }
+
+        [DataMember(Name="homicideIndicator", EmitDefaultValue=false)]
+        public bool? HomicideIndicator { get; set; }
+        [DataMember(Name="shootingIndicator", EmitDefaultValue=false)]
+        public bool? ShootingIndicator { get; set; }
     }
 
     [DataContract]
@@ -98,6 +112,9 @@ namespace MelbeLix.Sdk.Models.Resources
         public string Id { get; set; }
         [DataMember(Name="eventReasonDescriptor", EmitDefaultValue=false)]
         public string EventReasonDescriptor { get; set; }
+
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
 
         public string ToJson()
         {
@@ -127,10 +144,21 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class NeStudentDisciplineIncidentBehaviorAssociationExtension
     {
+        public NeStudentDisciplineIncidentBehaviorAssociationExtension(bool? gunFreeSchoolViolation = default, bool? referralToLawEnforcement = default, bool? schoolRelatedArrestIndicator = default, bool? seriousBodilyInjury = default, List<RalvoBexStudentDisciplineIncidentBehaviorAssociationWeapon> weapons = default)
+        {
+            this.GunFreeSchoolViolation = gunFreeSchoolViolation;
+            this.ReferralToLawEnforcement = referralToLawEnforcement;
+            this.SchoolRelatedArrestIndicator = schoolRelatedArrestIndicator;
+            this.SeriousBodilyInjury = seriousBodilyInjury;
+            this.Weapons = weapons;
+        }
+
+        [DataMember(Name="weapons", EmitDefaultValue=false)]
+        public List<RalvoBexStudentDisciplineIncidentBehaviorAssociationWeapon> Weapons { get; set; }
         [DataMember(Name="seriousBodilyInjury", EmitDefaultValue=false)]
-        public string SeriousBodilyInjury { get; set; }
+        public bool? SeriousBodilyInjury { get; set; }
         [DataMember(Name="referralToLawEnforcement", EmitDefaultValue=false)]
-        public string ReferralToLawEnforcement { get; set; }
+        public bool? ReferralToLawEnforcement { get; set; }
         [DataMember(Name="schoolRelatedArrestIndicator", EmitDefaultValue=false)]
         public bool? SchoolRelatedArrestIndicator { get; set; }
         [DataMember(Name="gunFreeSchoolViolation", EmitDefaultValue=false)]
@@ -218,6 +246,8 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexCalendar
     {
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
 
         public string ToJson()
         {
@@ -296,6 +326,8 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexCohort
     {
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
 
         public string ToJson()
         {
@@ -326,6 +358,8 @@ namespace MelbeLix.Sdk.Models.Resources
     {
         [DataMember(Name="addresses", EmitDefaultValue=false)]
         public List<RalvoBexContactAddress> Addresses { get; set; }
+        [DataMember(Name="contactUniqueId", EmitDefaultValue=false)]
+        public string ContactUniqueId { get; set; }
         [DataMember(Name="telephones", EmitDefaultValue=false)]
         public List<RalvoBexContactTelephone> Telephones { get; set; }
         [DataMember(Name="electronicMails", EmitDefaultValue=false)]
@@ -368,10 +402,36 @@ namespace MelbeLix.Sdk.Models.Resources
     }
 
     [DataContract]
+    public class RalvoBexCourse
+    {
+        [DataMember(Name="academicSubjects", EmitDefaultValue=false)]
+        public List<RalvoBexCourseAcademicSubject> AcademicSubjects { get; set; }
+        [DataMember(Name="careerPathwayDescriptor", EmitDefaultValue=false)]
+        public string CareerPathwayDescriptor { get; set; }
+        [DataMember(Name="courseCode", EmitDefaultValue=false)]
+        public string CourseCode { get; set; }
+        [DataMember(Name="courseDescription", EmitDefaultValue=false)]
+        public string CourseDescription { get; set; }
+        [DataMember(Name="courseTitle", EmitDefaultValue=false)]
+        public string CourseTitle { get; set; }
+        [DataMember(Name="educationOrganizationReference", EmitDefaultValue=false)]
+        public RalvoBexEducationOrganizationReference EducationOrganizationReference { get; set; }
+        [DataMember(Name="identificationCodes", EmitDefaultValue=false)]
+        public List<RalvoBexCourseIdentificationCode> IdentificationCodes { get; set; }
+        [DataMember(Name="levelCharacteristics", EmitDefaultValue=false)]
+        public List<RalvoBexCourseLevelCharacteristic> LevelCharacteristics { get; set; }
+    }
+
+    [DataContract]
     public class RalvoBexCourseAcademicSubject
     {
         [DataMember(Name="academicSubjectDescriptor", EmitDefaultValue=false)]
         public string AcademicSubjectDescriptor { get; set; }
+    }
+
+    [DataContract]
+    public class RalvoBexCourseIdentificationCode
+    {
     }
 
     [DataContract]
@@ -485,6 +545,11 @@ namespace MelbeLix.Sdk.Models.Resources
     }
 
     [DataContract]
+    public class RalvoBexCredentialReference
+    {
+    }
+
+    [DataContract]
     public class RalvoBexCrisisEventReference
     {
         public RalvoBexCrisisEventReference(Link link = default)
@@ -499,6 +564,10 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexDependancy
     {
+        [DataMember(Name="order", EmitDefaultValue=false)]
+        public int order { get; set; }
+        [DataMember(Name="resource", EmitDefaultValue=false)]
+        public string resource { get; set; }
     }
 
     [DataContract]
@@ -574,6 +643,8 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexEducationOrganizationIdentificationCode
     {
+        [DataMember(Name="identificationCode", EmitDefaultValue=false)]
+        public string IdentificationCode { get; set; }
     }
 
     [DataContract]
@@ -609,6 +680,20 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexFundDimension
     {
+    }
+
+    [DataContract]
+    public class RalvoBexGrade
+    {
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="studentSectionAssociationReference", EmitDefaultValue=false)]
+        public RalvoBexStudentSectionAssociationReference StudentSectionAssociationReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
     }
 
     [DataContract]
@@ -699,7 +784,7 @@ namespace MelbeLix.Sdk.Models.Resources
     public class RalvoBexLocalEducationAgency
     {
         [DataMember(Name="identificationCodes", EmitDefaultValue=false)]
-        public List<RalvoBexLocalEducationAgencyIdentificationCode> IdentificationCodes { get; set; }
+        public List<RalvoBexEducationOrganizationIdentificationCode> IdentificationCodes { get; set; }
         [DataMember(Name="nameOfInstitution", EmitDefaultValue=false)]
         public string NameOfInstitution { get; set; }
         [DataMember(Name="localEducationAgencyId", EmitDefaultValue=false)]
@@ -845,6 +930,8 @@ namespace MelbeLix.Sdk.Models.Resources
         public long? EducationOrganizationId { get; set; }
         [DataMember(Name="name", EmitDefaultValue=false)]
         public string Name { get; set; }
+        [DataMember(Name="programName", EmitDefaultValue=false)]
+        public string ProgramName { get; set; }
         [DataMember(Name="programTypeDescriptor", EmitDefaultValue=false)]
         public string ProgramTypeDescriptor { get; set; }
         [DataMember(Name="link", EmitDefaultValue=false)]
@@ -868,6 +955,9 @@ namespace MelbeLix.Sdk.Models.Resources
         public string Id { get; set; }
         [DataMember(Name="ext", EmitDefaultValue=false)]
         public RestraintEventExtensions Ext { get; set; }
+
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
 
         public string ToJson()
         {
@@ -897,7 +987,7 @@ namespace MelbeLix.Sdk.Models.Resources
         [DataMember(Name="charterStatusDescriptor", EmitDefaultValue=false)]
         public string CharterStatusDescriptor { get; set; }
         [DataMember(Name="identificationCodes", EmitDefaultValue=false)]
-        public List<RalvoBexSchoolIdentificationCode> IdentificationCodes { get; set; }
+        public List<RalvoBexEducationOrganizationIdentificationCode> IdentificationCodes { get; set; }
         [DataMember(Name="institutionTelephones", EmitDefaultValue=false)]
         public List<RalvoBexSchoolInstitutionTelephone> InstitutionTelephones { get; set; }
         [DataMember(Name="internationalAddresses", EmitDefaultValue=false)]
@@ -982,6 +1072,8 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexSchoolYearType
     {
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
     }
 
     [DataContract]
@@ -1002,6 +1094,21 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexSection
     {
+        public RalvoBexSection(string id = default, string sectionIdentifier = default, RalvoBexCourseOfferingReference courseOfferingReference = default, RalvoBexLocationReference locationReference = default, RalvoBexSchoolReference schoolReference = default)
+        {
+            this.Id = id;
+            this.SectionIdentifier = sectionIdentifier;
+            this.CourseOfferingReference = courseOfferingReference;
+            this.LocationReference = locationReference;
+            this.SchoolReference = schoolReference;
+        }
+
+        [DataMember(Name="locationReference", EmitDefaultValue=false)]
+        public RalvoBexLocationReference LocationReference { get; set; }
+        [DataMember(Name="schoolReference", EmitDefaultValue=false)]
+        public RalvoBexSchoolReference SchoolReference { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
         [DataMember(Name="sequenceOfCourse", EmitDefaultValue=false)]
         public int? SequenceOfCourse { get; set; }
         [DataMember(Name="ext", EmitDefaultValue=false)]
@@ -1045,6 +1152,55 @@ namespace MelbeLix.Sdk.Models.Resources
     }
 
     [DataContract]
+    public class RalvoBexSession
+    {
+        public RalvoBexSession(string sessionName = default, RalvoBexSchoolReference schoolReference = default, RalvoBexSchoolYearTypeReference schoolYearTypeReference = default, List<RalvoBexSessionAcademicWeek> academicWeeks = default, DateTime? beginDate = default, DateTime? endDate = default, List<RalvoBexSessionGradingPeriod> gradingPeriods = default, string termDescriptor = default, int? totalInstructionalDays = default, string id = default)
+        {
+            this.SessionName = sessionName;
+            this.SchoolReference = schoolReference;
+            this.SchoolYearTypeReference = schoolYearTypeReference;
+            this.AcademicWeeks = academicWeeks;
+            this.BeginDate = beginDate;
+            this.EndDate = endDate;
+            this.GradingPeriods = gradingPeriods;
+            this.TermDescriptor = termDescriptor;
+            this.TotalInstructionalDays = totalInstructionalDays;
+            this.Id = id;
+        }
+
+        [DataMember(Name="sessionName", EmitDefaultValue=false)]
+        public string SessionName { get; set; }
+        [DataMember(Name="schoolReference", EmitDefaultValue=false)]
+        public RalvoBexSchoolReference SchoolReference { get; set; }
+        [DataMember(Name="schoolYearTypeReference", EmitDefaultValue=false)]
+        public RalvoBexSchoolYearTypeReference SchoolYearTypeReference { get; set; }
+        [DataMember(Name="academicWeeks", EmitDefaultValue=false)]
+        public List<RalvoBexSessionAcademicWeek> AcademicWeeks { get; set; }
+        [DataMember(Name="beginDate", EmitDefaultValue=false)]
+        public DateTime? BeginDate { get; set; }
+        [DataMember(Name="endDate", EmitDefaultValue=false)]
+        public DateTime? EndDate { get; set; }
+        [DataMember(Name="termDescriptor", EmitDefaultValue=false)]
+        public string TermDescriptor { get; set; }
+        [DataMember(Name="totalInstructionalDays", EmitDefaultValue=false)]
+        public int? TotalInstructionalDays { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="gradingPeriods", EmitDefaultValue=false)]
+        public List<RalvoBexSessionGradingPeriod> GradingPeriods { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+
+    [DataContract]
+    public class RalvoBexSessionAcademicWeek
+    {
+    }
+
+    [DataContract]
     public class RalvoBexSessionGradingPeriod
     {
         public RalvoBexSessionGradingPeriod(RalvoBexGradingPeriodReference gradingPeriodReference = default)
@@ -1078,6 +1234,17 @@ namespace MelbeLix.Sdk.Models.Resources
     }
 
     [DataContract]
+    public class RalvoBexStaff
+    {
+        [DataMember(Name="firstName", EmitDefaultValue=false)]
+        public string FirstName { get; set; }
+        [DataMember(Name="lastSurname", EmitDefaultValue=false)]
+        public string LastSurname { get; set; }
+        [DataMember(Name="staffUniqueId", EmitDefaultValue=false)]
+        public string StaffUniqueId { get; set; }
+    }
+
+    [DataContract]
     public class RalvoBexStaffAbsenceEvent
     {
     }
@@ -1085,7 +1252,7 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStaffCohortAssociation
     {
-        public RalvoBexStaffCohortAssociation(string id = default, string beginDate = default, RalvoBexCohortReference cohortReference = default, RalvoBexStaffReference staffReference = default)
+        public RalvoBexStaffCohortAssociation(string id = default, DateTime? beginDate = default, RalvoBexCohortReference cohortReference = default, RalvoBexStaffReference staffReference = default)
         {
             this.Id = id;
             this.BeginDate = beginDate;
@@ -1096,7 +1263,7 @@ namespace MelbeLix.Sdk.Models.Resources
         [DataMember(Name="id", EmitDefaultValue=false)]
         public string Id { get; set; }
         [DataMember(Name="beginDate", EmitDefaultValue=false)]
-        public string BeginDate { get; set; }
+        public DateTime? BeginDate { get; set; }
         [DataMember(Name="cohortReference", EmitDefaultValue=false)]
         public RalvoBexCohortReference CohortReference { get; set; }
         [DataMember(Name="staffReference", EmitDefaultValue=false)]
@@ -1119,6 +1286,21 @@ namespace MelbeLix.Sdk.Models.Resources
         [DataMember(Name="endDate", EmitDefaultValue=false)]
         public DateTime? EndDate { get; set; }
 
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+
+    [DataContract]
+    public class RalvoBexStaffEducationOrganizationContactAssociation
+    {
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+
         public string ToJson()
         {
             return JsonConvert.SerializeObject(this, Formatting.Indented);
@@ -1127,6 +1309,11 @@ namespace MelbeLix.Sdk.Models.Resources
 
     [DataContract]
     public class RalvoBexStaffEducationOrganizationContactAssociationAddress
+    {
+    }
+
+    [DataContract]
+    public class RalvoBexStaffEducationOrganizationEmploymentAssociationReference
     {
     }
 
@@ -1153,6 +1340,64 @@ namespace MelbeLix.Sdk.Models.Resources
         public string StaffUniqueId { get; set; }
         [DataMember(Name="link", EmitDefaultValue=false)]
         public Link Link { get; set; }
+    }
+
+    [DataContract]
+    public class RalvoBexStaffSchoolAssociation
+    {
+        public RalvoBexStaffSchoolAssociation(string localId = default, string programAssignmentDescriptor = default, RalvoBexSchoolReference schoolReference = default, RalvoBexStaffReference staffReference = default)
+        {
+            this.Id = localId;
+            this.ProgramAssignmentDescriptor = programAssignmentDescriptor;
+            this.SchoolReference = schoolReference;
+            this.StaffReference = staffReference;
+        }
+
+        [DataMember(Name="programAssignmentDescriptor", EmitDefaultValue=false)]
+        public string ProgramAssignmentDescriptor { get; set; }
+        [DataMember(Name="schoolReference", EmitDefaultValue=false)]
+        public RalvoBexSchoolReference SchoolReference { get; set; }
+        [DataMember(Name="staffReference", EmitDefaultValue=false)]
+        public RalvoBexStaffReference StaffReference { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+
+    [DataContract]
+    public class RalvoBexStaffSectionAssociation
+    {
+        [DataMember(Name="beginDate", EmitDefaultValue=false)]
+        public DateTime? BeginDate { get; set; }
+        [DataMember(Name="endDate", EmitDefaultValue=false)]
+        public DateTime? EndDate { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="sectionReference", EmitDefaultValue=false)]
+        public RalvoBexSectionReference SectionReference { get; set; }
+        [DataMember(Name="staffReference", EmitDefaultValue=false)]
+        public RalvoBexStaffReference StaffReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+
+    [DataContract]
+    public class RalvoBexStudent
+    {
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
     }
 
     [DataContract]
@@ -1217,6 +1462,34 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentCTEProgramAssociation
     {
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+
+    [DataContract]
+    public class RalvoBexStudentCohortAssociation
+    {
+        public RalvoBexStudentCohortAssociation(string id = default, DateTime? beginDate = default, RalvoBexCohortReference cohortReference = default, RalvoBexStudentReference studentReference = default)
+        {
+            this.Id = id;
+            this.BeginDate = beginDate;
+            this.CohortReference = cohortReference;
+            this.StudentReference = studentReference;
+        }
+
+        [DataMember(Name="beginDate", EmitDefaultValue=false)]
+        public DateTime? BeginDate { get; set; }
+        [DataMember(Name="cohortReference", EmitDefaultValue=false)]
+        public RalvoBexCohortReference CohortReference { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
         [DataMember(Name="studentReference", EmitDefaultValue=false)]
         public RalvoBexStudentReference StudentReference { get; set; }
 
@@ -1273,6 +1546,21 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentDisciplineIncidentBehaviorAssociation
     {
+        [DataMember(Name="disciplineIncidentReference", EmitDefaultValue=false)]
+        public RalvoBexDisciplineIncidentReference DisciplineIncidentReference { get; set; }
+        [DataMember(Name="ext", EmitDefaultValue=false)]
+        public StudentDisciplineIncidentBehaviorAssociationExtensions Ext { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+        [DataMember(Name="weapons", EmitDefaultValue=false)]
+        public List<RalvoBexStudentDisciplineIncidentBehaviorAssociationWeapon> Weapons { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
     }
 
     [DataContract]
@@ -1326,6 +1614,15 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentDisciplineIncidentNonOffenderAssociation
     {
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
     }
 
     [DataContract]
@@ -1372,6 +1669,25 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentEducationOrganizationAssociationAddress
     {
+        public RalvoBexStudentEducationOrganizationAssociationAddress(string addressTypeDescriptor = default, string stateAbbreviationDescriptor = default, string city = default, string postalCode = default, string streetNumberName = default)
+        {
+            this.AddressTypeDescriptor = addressTypeDescriptor;
+            this.StateAbbreviationDescriptor = stateAbbreviationDescriptor;
+            this.City = city;
+            this.PostalCode = postalCode;
+            this.StreetNumberName = streetNumberName;
+        }
+
+        [DataMember(Name="addressTypeDescriptor", EmitDefaultValue=false)]
+        public string AddressTypeDescriptor { get; set; }
+        [DataMember(Name="stateAbbreviationDescriptor", EmitDefaultValue=false)]
+        public string StateAbbreviationDescriptor { get; set; }
+        [DataMember(Name="city", EmitDefaultValue=false)]
+        public string City { get; set; }
+        [DataMember(Name="postalCode", EmitDefaultValue=false)]
+        public string PostalCode { get; set; }
+        [DataMember(Name="streetNumberName", EmitDefaultValue=false)]
+        public string StreetNumberName { get; set; }
     }
 
     [DataContract]
@@ -1392,6 +1708,16 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentEducationOrganizationAssociationLanguage
     {
+        public RalvoBexStudentEducationOrganizationAssociationLanguage(string languageDescriptor = default, List<RalvoBexStudentEducationOrganizationAssociationLanguageUse> uses = default)
+        {
+            this.LanguageDescriptor = languageDescriptor;
+            this.Uses = uses;
+        }
+
+        [DataMember(Name="languageDescriptor", EmitDefaultValue=false)]
+        public string LanguageDescriptor { get; set; }
+        [DataMember(Name="uses", EmitDefaultValue=false)]
+        public List<RalvoBexStudentEducationOrganizationAssociationLanguageUse> Uses { get; set; }
     }
 
     [DataContract]
@@ -1433,6 +1759,19 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentEducationOrganizationAssociationStudentIdentificationCode
     {
+        public RalvoBexStudentEducationOrganizationAssociationStudentIdentificationCode(string studentIdentificationSystemDescriptor = default, string assigningOrganizationIdentificationCode = default, string identificationCode = default)
+        {
+            this.StudentIdentificationSystemDescriptor = studentIdentificationSystemDescriptor;
+            this.AssigningOrganizationIdentificationCode = assigningOrganizationIdentificationCode;
+            this.IdentificationCode = identificationCode;
+        }
+
+        [DataMember(Name="studentIdentificationSystemDescriptor", EmitDefaultValue=false)]
+        public string StudentIdentificationSystemDescriptor { get; set; }
+        [DataMember(Name="assigningOrganizationIdentificationCode", EmitDefaultValue=false)]
+        public string AssigningOrganizationIdentificationCode { get; set; }
+        [DataMember(Name="identificationCode", EmitDefaultValue=false)]
+        public string IdentificationCode { get; set; }
     }
 
     [DataContract]
@@ -1453,6 +1792,37 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentHomelessProgramAssociation
     {
+        public RalvoBexStudentHomelessProgramAssociation(string id = default, DateTime? beginDate = default, RalvoBexEducationOrganizationReference educationOrganizationReference = default, RalvoBexProgramReference programReference = default, RalvoBexStudentReference studentReference = default)
+        {
+            this.Id = id;
+            this.BeginDate = beginDate;
+            this.EducationOrganizationReference = educationOrganizationReference;
+            this.ProgramReference = programReference;
+            this.StudentReference = studentReference;
+        }
+
+        [DataMember(Name="beginDate", EmitDefaultValue=false)]
+        public DateTime? BeginDate { get; set; }
+        [DataMember(Name="educationOrganizationReference", EmitDefaultValue=false)]
+        public RalvoBexEducationOrganizationReference EducationOrganizationReference { get; set; }
+        [DataMember(Name="programReference", EmitDefaultValue=false)]
+        public RalvoBexProgramReference ProgramReference { get; set; }
+        [DataMember(Name="endDate", EmitDefaultValue=false)]
+        public DateTime? EndDate { get; set; }
+        [DataMember(Name="homelessPrimaryNighttimeResidenceDescriptor", EmitDefaultValue=false)]
+        public string HomelessPrimaryNighttimeResidenceDescriptor { get; set; }
+        [DataMember(Name="homelessUnaccompaniedYouth", EmitDefaultValue=false)]
+        public bool? HomelessUnaccompaniedYouth { get; set; }
+
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
     }
 
     [DataContract]
@@ -1486,6 +1856,16 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentLanguageInstructionProgramAssociationLanguageInstructionProgramService
     {
+        public RalvoBexStudentLanguageInstructionProgramAssociationLanguageInstructionProgramService(string languageInstructionProgramServiceDescriptor = default, bool? primaryIndicator = default)
+        {
+            this.LanguageInstructionProgramServiceDescriptor = languageInstructionProgramServiceDescriptor;
+            this.PrimaryIndicator = primaryIndicator;
+        }
+
+        [DataMember(Name="languageInstructionProgramServiceDescriptor", EmitDefaultValue=false)]
+        public string LanguageInstructionProgramServiceDescriptor { get; set; }
+        [DataMember(Name="primaryIndicator", EmitDefaultValue=false)]
+        public bool? PrimaryIndicator { get; set; }
     }
 
     [DataContract]
@@ -1496,6 +1876,40 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentNeglectedOrDelinquentProgramAssociation
     {
+    }
+
+    [DataContract]
+    public class RalvoBexStudentProgramAssociation
+    {
+        public RalvoBexStudentProgramAssociation(string studentProgramAssociationId = default, DateTime? beginDate = default, RalvoBexEducationOrganizationReference educationOrganizationReference = default, RalvoBexProgramReference programReference = default, RalvoBexStudentReference studentReference = default)
+        {
+            this.Id = studentProgramAssociationId;
+            this.BeginDate = beginDate;
+            this.EducationOrganizationReference = educationOrganizationReference;
+            this.ProgramReference = programReference;
+            this.StudentReference = studentReference;
+        }
+
+        [DataMember(Name="beginDate", EmitDefaultValue=false)]
+        public DateTime? BeginDate { get; set; }
+        [DataMember(Name="educationOrganizationReference", EmitDefaultValue=false)]
+        public RalvoBexEducationOrganizationReference EducationOrganizationReference { get; set; }
+        [DataMember(Name="endDate", EmitDefaultValue=false)]
+        public DateTime? EndDate { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="programReference", EmitDefaultValue=false)]
+        public RalvoBexProgramReference ProgramReference { get; set; }
+        [DataMember(Name="reasonExitedDescriptor", EmitDefaultValue=false)]
+        public string ReasonExitedDescriptor { get; set; }
+
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
     }
 
     [DataContract]
@@ -1557,6 +1971,44 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class RalvoBexStudentSchoolAttendanceEvent
     {
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+
+    [DataContract]
+    public class RalvoBexStudentSchoolFoodServiceProgramAssociation
+    {
+        public RalvoBexStudentSchoolFoodServiceProgramAssociation(string id = default, DateTime? beginDate = default, RalvoBexEducationOrganizationReference educationOrganizationReference = default, RalvoBexProgramReference programReference = default, RalvoBexStudentReference studentReference = default)
+        {
+            this.Id = id;
+            this.BeginDate = beginDate;
+            this.EducationOrganizationReference = educationOrganizationReference;
+            this.ProgramReference = programReference;
+            this.StudentReference = studentReference;
+        }
+
+        [DataMember(Name="beginDate", EmitDefaultValue=false)]
+        public DateTime? BeginDate { get; set; }
+        [DataMember(Name="educationOrganizationReference", EmitDefaultValue=false)]
+        public RalvoBexEducationOrganizationReference EducationOrganizationReference { get; set; }
+        [DataMember(Name="programReference", EmitDefaultValue=false)]
+        public RalvoBexProgramReference ProgramReference { get; set; }
+        [DataMember(Name="endDate", EmitDefaultValue=false)]
+        public DateTime? EndDate { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="schoolFoodServiceProgramServices", EmitDefaultValue=false)]
+        public List<RalvoBexStudentSchoolFoodServiceProgramAssociationSchoolFoodServiceProgramService> SchoolFoodServiceProgramServices { get; set; }
+
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
 
         public string ToJson()
         {
@@ -1570,8 +2022,101 @@ namespace MelbeLix.Sdk.Models.Resources
     }
 
     [DataContract]
+    public class RalvoBexStudentSectionAssociation
+    {
+        [DataMember(Name="attemptStatusDescriptor", EmitDefaultValue=false)]
+        public string AttemptStatusDescriptor { get; set; }
+        [DataMember(Name="beginDate", EmitDefaultValue=false)]
+        public DateTime? BeginDate { get; set; }
+        [DataMember(Name="dualCreditIndicator", EmitDefaultValue=false)]
+        public bool? DualCreditIndicator { get; set; }
+        [DataMember(Name="dualCreditTypeDescriptor", EmitDefaultValue=false)]
+        public string DualCreditTypeDescriptor { get; set; }
+        [DataMember(Name="endDate", EmitDefaultValue=false)]
+        public DateTime? EndDate { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="programs", EmitDefaultValue=false)]
+        public List<RalvoBexStudentSectionAssociationProgram> Programs { get; set; }
+        [DataMember(Name="sectionReference", EmitDefaultValue=false)]
+        public RalvoBexSectionReference SectionReference { get; set; }
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+
+    [DataContract]
     public class RalvoBexStudentSectionAssociationProgram
     {
+    }
+
+    [DataContract]
+    public class RalvoBexStudentSectionAssociationReference
+    {
+        public RalvoBexStudentSectionAssociationReference(DateTime? beginDate = default, string localCourseCode = default, long? schoolId = default, int? schoolYear = default, string sectionIdentifier = default, string sessionName = default, string studentUniqueId = default, Link link = default)
+        {
+            this.BeginDate = beginDate;
+            this.LocalCourseCode = localCourseCode;
+            this.SchoolId = schoolId;
+            this.SchoolYear = schoolYear;
+            this.SectionIdentifier = sectionIdentifier;
+            this.SessionName = sessionName;
+            this.StudentUniqueId = studentUniqueId;
+            this.Link = link;
+        }
+
+        [DataMember(Name="beginDate", EmitDefaultValue=false)]
+        public DateTime? BeginDate { get; set; }
+        [DataMember(Name="schoolId", EmitDefaultValue=false)]
+        public long? SchoolId { get; set; }
+        [DataMember(Name="schoolYear", EmitDefaultValue=false)]
+        public int? SchoolYear { get; set; }
+        [DataMember(Name="link", EmitDefaultValue=false)]
+        public Link Link { get; set; }
+        [DataMember(Name="localCourseCode", EmitDefaultValue=false)]
+        public string LocalCourseCode { get; set; }
+        [DataMember(Name="sectionIdentifier", EmitDefaultValue=false)]
+        public string SectionIdentifier { get; set; }
+        [DataMember(Name="sessionName", EmitDefaultValue=false)]
+        public string SessionName { get; set; }
+        [DataMember(Name="studentUniqueId", EmitDefaultValue=false)]
+        public string StudentUniqueId { get; set; }
+    }
+
+    [DataContract]
+    public class RalvoBexStudentSectionAttendanceEvent
+    {
+        public RalvoBexStudentSectionAttendanceEvent(string id = default, string attendanceEventCategoryDescriptor = default, DateTime? eventDate = default, RalvoBexSectionReference sectionReference = default, RalvoBexStudentReference studentReference = default, string educationalEnvironmentDescriptor = default)
+        {
+            this.Id = id;
+            this.AttendanceEventCategoryDescriptor = attendanceEventCategoryDescriptor;
+            this.EventDate = eventDate;
+            this.SectionReference = sectionReference;
+            this.StudentReference = studentReference;
+            this.EducationalEnvironmentDescriptor = educationalEnvironmentDescriptor;
+        }
+
+        [DataMember(Name="attendanceEventCategoryDescriptor", EmitDefaultValue=false)]
+        public string AttendanceEventCategoryDescriptor { get; set; }
+        [DataMember(Name="educationalEnvironmentDescriptor", EmitDefaultValue=false)]
+        public string EducationalEnvironmentDescriptor { get; set; }
+        [DataMember(Name="eventDate", EmitDefaultValue=false)]
+        public DateTime? EventDate { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="sectionReference", EmitDefaultValue=false)]
+        public RalvoBexSectionReference SectionReference { get; set; }
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
     }
 
     [DataContract]
@@ -1636,6 +2181,23 @@ namespace MelbeLix.Sdk.Models.Resources
     }
 
     [DataContract]
+    public class RalvoBexStudentTitleIPartAProgramAssociation
+    {
+        [DataMember(Name="endDate", EmitDefaultValue=false)]
+        public DateTime? EndDate { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+
+    [DataContract]
     public class RalvoBexStudentTitleIPartAProgramAssociationTitleIPartAProgramService
     {
         [DataMember(Name="titleIPartAProgramServiceDescriptor", EmitDefaultValue=false)]
@@ -1660,6 +2222,38 @@ namespace MelbeLix.Sdk.Models.Resources
     [DataContract]
     public class SchoolExtensions
     {
+    }
+
+    [DataContract]
+    public class SelsaFen
+    {
+        public SelsaFen(string postGraduateActivityId = default, RalvoBexLocalEducationAgencyReference localEducationAgency = default, RalvoBexSchoolYearTypeReference schoolYear = default, RalvoBexStudentReference student = default, string postGraduateActivityDescriptor = default, string postGraduateActivityDeterminationDescriptor = default)
+        {
+            this.Id = postGraduateActivityId;
+            this.LocalEducationAgencyReference = localEducationAgency;
+            this.SchoolYearTypeReference = schoolYear;
+            this.StudentReference = student;
+            this.PostGraduateActivityDescriptor = postGraduateActivityDescriptor;
+            this.PostGraduateActivityDeterminationDescriptor = postGraduateActivityDeterminationDescriptor;
+        }
+
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
+        [DataMember(Name="localEducationAgencyReference", EmitDefaultValue=false)]
+        public RalvoBexLocalEducationAgencyReference LocalEducationAgencyReference { get; set; }
+        [DataMember(Name="schoolYearTypeReference", EmitDefaultValue=false)]
+        public RalvoBexSchoolYearTypeReference SchoolYearTypeReference { get; set; }
+        [DataMember(Name="postGraduateActivityDescriptor", EmitDefaultValue=false)]
+        public string PostGraduateActivityDescriptor { get; set; }
+        [DataMember(Name="postGraduateActivityDeterminationDescriptor", EmitDefaultValue=false)]
+        public string PostGraduateActivityDeterminationDescriptor { get; set; }
+        [DataMember(Name="studentReference", EmitDefaultValue=false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
     }
 
     [DataContract]

@@ -29,16 +29,25 @@ namespace MelbeLix.Sdk.v6.Models.Resources
     [DataContract]
     public class NeStudentDisciplineIncidentBehaviorAssociationExtension
     {
+        public NeStudentDisciplineIncidentBehaviorAssociationExtension(bool? gunFreeSchoolViolation = default, bool? referralToLawEnforcement = default, bool? schoolRelatedArrestIndicator = default, bool? seriousBodilyInjury = default, List<NeStudentDisciplineIncidentBehaviorAssociationWeapon> weapons = default)
+        {
+            this.GunFreeSchoolViolation = gunFreeSchoolViolation;
+            this.ReferralToLawEnforcement = referralToLawEnforcement;
+            this.SchoolRelatedArrestIndicator = schoolRelatedArrestIndicator;
+            this.SeriousBodilyInjury = seriousBodilyInjury;
+            this.Weapons = weapons;
+        }
+
         [DataMember(Name="seriousBodilyInjury", EmitDefaultValue=false)]
-        public string SeriousBodilyInjury { get; set; }
+        public bool? SeriousBodilyInjury { get; set; }
         [DataMember(Name="referralToLawEnforcement", EmitDefaultValue=false)]
-        public string ReferralToLawEnforcement { get; set; }
+        public bool? ReferralToLawEnforcement { get; set; }
         [DataMember(Name="schoolRelatedArrestIndicator", EmitDefaultValue=false)]
         public bool? SchoolRelatedArrestIndicator { get; set; }
         [DataMember(Name="gunFreeSchoolViolation", EmitDefaultValue=false)]
         public bool? GunFreeSchoolViolation { get; set; }
         [DataMember(Name="weapons", EmitDefaultValue=false)]
-        public List<RalvoBexStudentDisciplineIncidentBehaviorAssociationWeapon> Weapons { get; set; }
+        public List<NeStudentDisciplineIncidentBehaviorAssociationWeapon> Weapons { get; set; }
     }
 
     [DataContract]
@@ -304,6 +313,15 @@ namespace MelbeLix.Sdk.v6.Models.Resources
     }
 
     [DataContract]
+    public class RalvoBexGrade
+    {
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+
+    [DataContract]
     public class RalvoBexGradingPeriodReference
     {
         public RalvoBexGradingPeriodReference(string gradingPeriodDescriptor = default, int? periodSequence = default, int? schoolId = default, int? schoolYear = default, Link link = default)
@@ -361,11 +379,11 @@ namespace MelbeLix.Sdk.v6.Models.Resources
     public class RalvoBexParent
     {
         [DataMember(Name="addresses", EmitDefaultValue=false)]
-        public List<RalvoBexContactAddress> Addresses { get; set; }
+        public List<RalvoBexParentAddress> Addresses { get; set; }
         [DataMember(Name="telephones", EmitDefaultValue=false)]
-        public List<RalvoBexContactTelephone> Telephones { get; set; }
+        public List<RalvoBexParentTelephone> Telephones { get; set; }
         [DataMember(Name="electronicMails", EmitDefaultValue=false)]
-        public List<RalvoBexContactElectronicMail> ElectronicMails { get; set; }
+        public List<RalvoBexParentElectronicMail> ElectronicMails { get; set; }
         [DataMember(Name="parentUniqueId", EmitDefaultValue=false)]
         public string ParentUniqueId { get; set; }
 
@@ -489,14 +507,14 @@ namespace MelbeLix.Sdk.v6.Models.Resources
     [DataContract]
     public class RalvoBexSchoolYearTypeReference
     {
-        public RalvoBexSchoolYearTypeReference(string schoolYear = default, Link link = default)
+        public RalvoBexSchoolYearTypeReference(int? schoolYear = default, Link link = default)
         {
             this.SchoolYear = schoolYear;
             this.Link = link;
         }
 
         [DataMember(Name="schoolYear", EmitDefaultValue=false)]
-        public string SchoolYear { get; set; }
+        public int? SchoolYear { get; set; }
         [DataMember(Name="link", EmitDefaultValue=false)]
         public Link Link { get; set; }
     }
@@ -681,6 +699,8 @@ namespace MelbeLix.Sdk.v6.Models.Resources
     {
         [DataMember(Name="ctePrograms", EmitDefaultValue=false)]
         public List<RalvoBexStudentCTEProgramAssociationCTEProgram> CtePrograms { get; set; }
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public string Id { get; set; }
         [DataMember(Name="technicalSkillsAssessmentDescriptor", EmitDefaultValue=false)]
         public string TechnicalSkillsAssessmentDescriptor { get; set; }
         [DataMember(Name="endDate", EmitDefaultValue=false)]

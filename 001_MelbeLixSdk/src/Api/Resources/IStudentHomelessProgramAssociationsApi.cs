@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using MelbeLix.Sdk.Client;
+using MelbeLix.Sdk.Models.Resources;
+
+namespace MelbeLix.Sdk.Api.Resources
+{
+    /// <summary>
+    /// Represents a collection of functions to interact with the API endpoints
+    /// </summary>
+    public interface IStudentHomelessProgramAssociationsApi : IApiAccessor
+    {
+        ApiResponse<Object> DeleteStudentHomelessProgramAssociationByIdWithHttpInfo(string id, string ifMatch = null);
+        ApiResponse<List<RalvoBexStudentHomelessProgramAssociation>> GetStudentHomelessProgramAssociationsWithHttpInfo(int? offset = null, int? limit = null, string pageToken = null, int? pageSize = null, long? minChangeVersion = null, long? maxChangeVersion = null, bool? totalCount = null, string programName = null, string programTypeDescriptor = null, long? educationOrganizationId = null, string studentUniqueId = null, bool? useSnapshot = null);
+        ApiResponse<Object> PostStudentHomelessProgramAssociationWithHttpInfo(RalvoBexStudentHomelessProgramAssociation studentHomelessProgramAssociation);
+    }
+}

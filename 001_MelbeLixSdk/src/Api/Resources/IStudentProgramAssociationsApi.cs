@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using MelbeLix.Sdk.Client;
+using MelbeLix.Sdk.Models.Resources;
+
+namespace MelbeLix.Sdk.Api.Resources
+{
+    /// <summary>
+    /// Represents a collection of functions to interact with the API endpoints
+    /// </summary>
+    public interface IStudentProgramAssociationsApi : IApiAccessor
+    {
+        ApiResponse<Object> DeleteStudentProgramAssociationByIdWithHttpInfo(string id, string ifMatch = null);
+        ApiResponse<Object> PostStudentProgramAssociationWithHttpInfo(RalvoBexStudentProgramAssociation studentProgramAssociation);
+    }
+}

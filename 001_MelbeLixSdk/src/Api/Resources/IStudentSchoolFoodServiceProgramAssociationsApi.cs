@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using MelbeLix.Sdk.Client;
+using MelbeLix.Sdk.Models.Resources;
+
+namespace MelbeLix.Sdk.Api.Resources
+{
+    /// <summary>
+    /// Represents a collection of functions to interact with the API endpoints
+    /// </summary>
+    public interface IStudentSchoolFoodServiceProgramAssociationsApi : IApiAccessor
+    {
+        ApiResponse<Object> DeleteStudentSchoolFoodServiceProgramAssociationByIdWithHttpInfo(string id, string ifMatch = null);
+        ApiResponse<Object> PostStudentSchoolFoodServiceProgramAssociationWithHttpInfo(RalvoBexStudentSchoolFoodServiceProgramAssociation studentSchoolFoodServiceProgramAssociation);
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using MelbeLix.Sdk.Client;
+using MelbeLix.Sdk.Models.Resources;
+
+namespace MelbeLix.Sdk.Api.Resources
+{
+    /// <summary>
+    /// Represents a collection of functions to interact with the API endpoints
+    /// </summary>
+    public interface IStudentsApi : IApiAccessor
+    {
+        ApiResponse<Object> PostStudentWithHttpInfo(RalvoBexStudent student);
+    }
+}

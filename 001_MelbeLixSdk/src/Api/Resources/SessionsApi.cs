@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using RestSharp;
+using MelbeLix.Sdk.Client;
+using MelbeLix.Sdk.Models.Resources;
+
+namespace MelbeLix.Sdk.Api.Resources
+{
+    /// <summary>
+    /// Represents a collection of functions to interact with the API endpoints
+    /// </summary>
+    public partial class SessionsApi : ISessionsApi
+    {
+        private ExceptionFactory _exceptionFactory = (name, response) => null;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SessionsApi"/> class.
+        /// </summary>
+        /// <returns></returns>
+        public SessionsApi(String basePath)
+        {
+            this.Configuration = new Configuration { BasePath = basePath };
+
+            ExceptionFactory = Configuration.DefaultExceptionFactory;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SessionsApi"/> class
+        /// using Configuration object
+        /// </summary>
+        /// <param name="configuration">An instance of Configuration</param>
+        /// <returns></returns>
+        public SessionsApi(Configuration configuration = null)
+        {
+            if (configuration == null) // use the default one in Configuration
+                this.Configuration = Configuration.Default;
+            else
+                this.Configuration = configuration;
+
+            ExceptionFactory = Configuration.DefaultExceptionFactory;
+        }
+
+        /// <summary>
+        /// Gets the base path of the API client.
+        /// </summary>
+        /// <value>The base path</value>
+        public String GetBasePath()
+        {
+            return this.Configuration.ApiClient.RestClient.BaseUrl.ToString();
+        }
+
+        /// <summary>
+        /// Gets or sets the configuration object
+        /// </summary>
+        /// <value>An instance of the Configuration</value>
+        public Configuration Configuration {get; set;}
+
+        /// <summary>
+        /// Provides a factory method hook for the creation of exceptions.
+        /// </summary>
+        public ExceptionFactory ExceptionFactory
+        {
+            get
+            {
+                if (_exceptionFactory != null && _exceptionFactory.GetInvocationList().Length > 1)
+                {
+                    throw new InvalidOperationException("Multicast delegate for ExceptionFactory is unsupported.");
+                }
+                return _exceptionFactory;
+            }
+            set { _exceptionFactory = value; }
+        }
+
+        /// <summary>
+        /// GetSessions 
+        /// </summary>
+        /// <exception cref="MelbeLix.Sdk.Client.ApiException">Thrown when fails to make API call</exception>
+        public ApiResponse<List<RalvoBexSession>> GetSessionsWithHttpInfo (int? offset = null, int? limit = null, string pageToken = null, int? pageSize = null, long? minChangeVersion = null, long? maxChangeVersion = null, bool? totalCount = null, DateTime? beginDate = null, DateTime? endDate = null, long? schoolId = null, int? schoolYear = null, string termDescriptor = null, int? totalInstructionalDays = null, string id = null, bool? useSnapshot = null)
+        {
+            var path_ = "/ralvobex/sessions";
+            var pathParams_ = new Dictionary<String, String>();
+            var queryParams_ = new List<KeyValuePair<String, String>>();
+            var headerParams_ = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams_ = new Dictionary<String, String>();
+            var fileParams_ = new Dictionary<String, FileParameter>();
+            Object postBody_ = null;
+
+            // to determine the Content-Type header
+            String[] contentTypes_ = new String[] {
+                "application/json"
+            };
+            String contentType_ = this.Configuration.ApiClient.SelectHeaderContentType(contentTypes_);
+
+            // to determine the Accept header
+            String[] accepts_ = new String[] {
+                "application/json"
+            };
+            String accept_ = this.Configuration.ApiClient.SelectHeaderAccept(accepts_);
+            if (accept_ != null)
+                headerParams_.Add("Accept", accept_);
+
+            if (offset != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "offset", offset)); // query parameter
+            if (limit != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "limit", limit)); // query parameter
+            if (pageToken != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "pageToken", pageToken)); // query parameter
+            if (pageSize != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "pageSize", pageSize)); // query parameter
+            if (minChangeVersion != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "minChangeVersion", minChangeVersion)); // query parameter
+            if (maxChangeVersion != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "maxChangeVersion", maxChangeVersion)); // query parameter
+            if (totalCount != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "totalCount", totalCount)); // query parameter
+            if (beginDate != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "beginDate", beginDate)); // query parameter
+            if (endDate != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "endDate", endDate)); // query parameter
+            if (schoolId != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "schoolId", schoolId)); // query parameter
+            if (schoolYear != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "schoolYear", schoolYear)); // query parameter
+            if (termDescriptor != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "termDescriptor", termDescriptor)); // query parameter
+            if (totalInstructionalDays != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "totalInstructionalDays", totalInstructionalDays)); // query parameter
+            if (id != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "id", id)); // query parameter
+            if (useSnapshot != null) headerParams_.Add("Use-Snapshot", this.Configuration.ApiClient.ParameterToString(useSnapshot)); // header parameter
+
+            // authentication (oauth2_client_credentials) required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+                headerParams_["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) this.Configuration.ApiClient.CallApi(path_,
+                Method.GET, queryParams_, postBody_, headerParams_, formParams_, fileParams_,
+                pathParams_, contentType_);
+            int statusCode = (int) response.StatusCode;
+
+            if (ExceptionFactory != null)
+            {
+                Exception exception = ExceptionFactory("GetSessions", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<List<RalvoBexSession>>(statusCode,
+                response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                (List<RalvoBexSession>) this.Configuration.ApiClient.Deserialize(response, typeof(List<RalvoBexSession>)));
+        }
+
+        /// <summary>
+        /// PostSession 
+        /// </summary>
+        /// <exception cref="MelbeLix.Sdk.Client.ApiException">Thrown when fails to make API call</exception>
+        public ApiResponse<Object> PostSessionWithHttpInfo (RalvoBexSession session)
+        {
+            // verify the required parameter 'session' is set
+            if (session == null)
+                throw new ApiException(400, "Missing required parameter 'session' when calling SessionsApi->PostSession");
+
+            var path_ = "/ralvobex/sessions";
+            var pathParams_ = new Dictionary<String, String>();
+            var queryParams_ = new List<KeyValuePair<String, String>>();
+            var headerParams_ = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams_ = new Dictionary<String, String>();
+            var fileParams_ = new Dictionary<String, FileParameter>();
+            Object postBody_ = null;
+
+            // to determine the Content-Type header
+            String[] contentTypes_ = new String[] {
+                "application/json"
+            };
+            String contentType_ = this.Configuration.ApiClient.SelectHeaderContentType(contentTypes_);
+
+            // to determine the Accept header
+            String[] accepts_ = new String[] {
+                "application/json"
+            };
+            String accept_ = this.Configuration.ApiClient.SelectHeaderAccept(accepts_);
+            if (accept_ != null)
+                headerParams_.Add("Accept", accept_);
+
+            if (session != null && session.GetType() != typeof(byte[]))
+                postBody_ = this.Configuration.ApiClient.Serialize(session); // http body (model) parameter
+            else
+                postBody_ = session; // byte array
+
+            // authentication (oauth2_client_credentials) required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+                headerParams_["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) this.Configuration.ApiClient.CallApi(path_,
+                Method.POST, queryParams_, postBody_, headerParams_, formParams_, fileParams_,
+                pathParams_, contentType_);
+            int statusCode = (int) response.StatusCode;
+
+            if (ExceptionFactory != null)
+            {
+                Exception exception = ExceptionFactory("PostSession", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<Object>(statusCode,
+                response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                null);
+        }
+    }
+}

@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using RestSharp;
+using MelbeLix.Sdk.Client;
+using MelbeLix.Sdk.Models.Resources;
+
+namespace MelbeLix.Sdk.Api.Resources
+{
+    /// <summary>
+    /// Represents a collection of functions to interact with the API endpoints
+    /// </summary>
+    public partial class StaffEducationOrganizationAssignmentAssociationsApi : IStaffEducationOrganizationAssignmentAssociationsApi
+    {
+        private ExceptionFactory _exceptionFactory = (name, response) => null;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="StaffEducationOrganizationAssignmentAssociationsApi"/> class.
+        /// </summary>
+        /// <returns></returns>
+        public StaffEducationOrganizationAssignmentAssociationsApi(String basePath)
+        {
+            this.Configuration = new Configuration { BasePath = basePath };
+
+            ExceptionFactory = Configuration.DefaultExceptionFactory;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="StaffEducationOrganizationAssignmentAssociationsApi"/> class
+        /// using Configuration object
+        /// </summary>
+        /// <param name="configuration">An instance of Configuration</param>
+        /// <returns></returns>
+        public StaffEducationOrganizationAssignmentAssociationsApi(Configuration configuration = null)
+        {
+            if (configuration == null) // use the default one in Configuration
+                this.Configuration = Configuration.Default;
+            else
+                this.Configuration = configuration;
+
+            ExceptionFactory = Configuration.DefaultExceptionFactory;
+        }
+
+        /// <summary>
+        /// Gets the base path of the API client.
+        /// </summary>
+        /// <value>The base path</value>
+        public String GetBasePath()
+        {
+            return this.Configuration.ApiClient.RestClient.BaseUrl.ToString();
+        }
+
+        /// <summary>
+        /// Gets or sets the configuration object
+        /// </summary>
+        /// <value>An instance of the Configuration</value>
+        public Configuration Configuration {get; set;}
+
+        /// <summary>
+        /// Provides a factory method hook for the creation of exceptions.
+        /// </summary>
+        public ExceptionFactory ExceptionFactory
+        {
+            get
+            {
+                if (_exceptionFactory != null && _exceptionFactory.GetInvocationList().Length > 1)
+                {
+                    throw new InvalidOperationException("Multicast delegate for ExceptionFactory is unsupported.");
+                }
+                return _exceptionFactory;
+            }
+            set { _exceptionFactory = value; }
+        }
+
+        /// <summary>
+        /// DeleteStaffEducationOrganizationAssignmentAssociationById 
+        /// </summary>
+        /// <exception cref="MelbeLix.Sdk.Client.ApiException">Thrown when fails to make API call</exception>
+        public ApiResponse<Object> DeleteStaffEducationOrganizationAssignmentAssociationByIdWithHttpInfo (string id, string ifMatch = null)
+        {
+            // verify the required parameter 'id' is set
+            if (id == null)
+                throw new ApiException(400, "Missing required parameter 'id' when calling StaffEducationOrganizationAssignmentAssociationsApi->DeleteStaffEducationOrganizationAssignmentAssociationById");
+
+            var path_ = "/ralvobex/staffEducationOrganizationAssignmentAssociations/{id}";
+            var pathParams_ = new Dictionary<String, String>();
+            var queryParams_ = new List<KeyValuePair<String, String>>();
+            var headerParams_ = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams_ = new Dictionary<String, String>();
+            var fileParams_ = new Dictionary<String, FileParameter>();
+            Object postBody_ = null;
+
+            // to determine the Content-Type header
+            String[] contentTypes_ = new String[] {
+                "application/json"
+            };
+            String contentType_ = this.Configuration.ApiClient.SelectHeaderContentType(contentTypes_);
+
+            // to determine the Accept header
+            String[] accepts_ = new String[] {
+                "application/json"
+            };
+            String accept_ = this.Configuration.ApiClient.SelectHeaderAccept(accepts_);
+            if (accept_ != null)
+                headerParams_.Add("Accept", accept_);
+
+            if (id != null) pathParams_.Add("id", this.Configuration.ApiClient.ParameterToString(id)); // path parameter
+            if (ifMatch != null) headerParams_.Add("If-Match", this.Configuration.ApiClient.ParameterToString(ifMatch)); // header parameter
+
+            // authentication (oauth2_client_credentials) required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+                headerParams_["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) this.Configuration.ApiClient.CallApi(path_,
+                Method.DELETE, queryParams_, postBody_, headerParams_, formParams_, fileParams_,
+                pathParams_, contentType_);
+            int statusCode = (int) response.StatusCode;
+
+            if (ExceptionFactory != null)
+            {
+                Exception exception = ExceptionFactory("DeleteStaffEducationOrganizationAssignmentAssociationById", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<Object>(statusCode,
+                response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                null);
+        }
+
+        /// <summary>
+        /// GetStaffEducationOrganizationAssignmentAssociations 
+        /// </summary>
+        /// <exception cref="MelbeLix.Sdk.Client.ApiException">Thrown when fails to make API call</exception>
+        public ApiResponse<List<RalvoBexStaffEducationOrganizationAssignmentAssociation>> GetStaffEducationOrganizationAssignmentAssociationsWithHttpInfo (int? offset = null, int? limit = null, string pageToken = null, int? pageSize = null, long? minChangeVersion = null, long? maxChangeVersion = null, bool? totalCount = null, string staffClassificationDescriptor = null, long? educationOrganizationId = null, string staffUniqueId = null, string credentialIdentifier = null, string stateOfIssueStateAbbreviationDescriptor = null, long? employmentEducationOrganizationId = null, string employmentStatusDescriptor = null, string positionTitle = null, string id = null, bool? useSnapshot = null)
+        {
+            var path_ = "/ralvobex/staffEducationOrganizationAssignmentAssociations";
+            var pathParams_ = new Dictionary<String, String>();
+            var queryParams_ = new List<KeyValuePair<String, String>>();
+            var headerParams_ = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams_ = new Dictionary<String, String>();
+            var fileParams_ = new Dictionary<String, FileParameter>();
+            Object postBody_ = null;
+
+            // to determine the Content-Type header
+            String[] contentTypes_ = new String[] {
+                "application/json"
+            };
+            String contentType_ = this.Configuration.ApiClient.SelectHeaderContentType(contentTypes_);
+
+            // to determine the Accept header
+            String[] accepts_ = new String[] {
+                "application/json"
+            };
+            String accept_ = this.Configuration.ApiClient.SelectHeaderAccept(accepts_);
+            if (accept_ != null)
+                headerParams_.Add("Accept", accept_);
+
+            if (offset != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "offset", offset)); // query parameter
+            if (limit != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "limit", limit)); // query parameter
+            if (pageToken != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "pageToken", pageToken)); // query parameter
+            if (pageSize != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "pageSize", pageSize)); // query parameter
+            if (minChangeVersion != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "minChangeVersion", minChangeVersion)); // query parameter
+            if (maxChangeVersion != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "maxChangeVersion", maxChangeVersion)); // query parameter
+            if (totalCount != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "totalCount", totalCount)); // query parameter
+            if (staffClassificationDescriptor != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "staffClassificationDescriptor", staffClassificationDescriptor)); // query parameter
+            if (educationOrganizationId != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "educationOrganizationId", educationOrganizationId)); // query parameter
+            if (staffUniqueId != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "staffUniqueId", staffUniqueId)); // query parameter
+            if (credentialIdentifier != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "credentialIdentifier", credentialIdentifier)); // query parameter
+            if (stateOfIssueStateAbbreviationDescriptor != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "stateOfIssueStateAbbreviationDescriptor", stateOfIssueStateAbbreviationDescriptor)); // query parameter
+            if (employmentEducationOrganizationId != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "employmentEducationOrganizationId", employmentEducationOrganizationId)); // query parameter
+            if (employmentStatusDescriptor != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "employmentStatusDescriptor", employmentStatusDescriptor)); // query parameter
+            if (positionTitle != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "positionTitle", positionTitle)); // query parameter
+            if (id != null)
+                queryParams_.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "id", id)); // query parameter
+            if (useSnapshot != null) headerParams_.Add("Use-Snapshot", this.Configuration.ApiClient.ParameterToString(useSnapshot)); // header parameter
+
+            // authentication (oauth2_client_credentials) required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+                headerParams_["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) this.Configuration.ApiClient.CallApi(path_,
+                Method.GET, queryParams_, postBody_, headerParams_, formParams_, fileParams_,
+                pathParams_, contentType_);
+            int statusCode = (int) response.StatusCode;
+
+            if (ExceptionFactory != null)
+            {
+                Exception exception = ExceptionFactory("GetStaffEducationOrganizationAssignmentAssociations", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<List<RalvoBexStaffEducationOrganizationAssignmentAssociation>>(statusCode,
+                response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                (List<RalvoBexStaffEducationOrganizationAssignmentAssociation>) this.Configuration.ApiClient.Deserialize(response, typeof(List<RalvoBexStaffEducationOrganizationAssignmentAssociation>)));
+        }
+
+        /// <summary>
+        /// PostStaffEducationOrganizationAssignmentAssociation 
+        /// </summary>
+        /// <exception cref="MelbeLix.Sdk.Client.ApiException">Thrown when fails to make API call</exception>
+        public ApiResponse<Object> PostStaffEducationOrganizationAssignmentAssociationWithHttpInfo (RalvoBexStaffEducationOrganizationAssignmentAssociation staffEducationOrganizationAssignmentAssociation)
+        {
+            // verify the required parameter 'staffEducationOrganizationAssignmentAssociation' is set
+            if (staffEducationOrganizationAssignmentAssociation == null)
+                throw new ApiException(400, "Missing required parameter 'staffEducationOrganizationAssignmentAssociation' when calling StaffEducationOrganizationAssignmentAssociationsApi->PostStaffEducationOrganizationAssignmentAssociation");
+
+            var path_ = "/ralvobex/staffEducationOrganizationAssignmentAssociations";
+            var pathParams_ = new Dictionary<String, String>();
+            var queryParams_ = new List<KeyValuePair<String, String>>();
+            var headerParams_ = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams_ = new Dictionary<String, String>();
+            var fileParams_ = new Dictionary<String, FileParameter>();
+            Object postBody_ = null;
+
+            // to determine the Content-Type header
+            String[] contentTypes_ = new String[] {
+                "application/json"
+            };
+            String contentType_ = this.Configuration.ApiClient.SelectHeaderContentType(contentTypes_);
+
+            // to determine the Accept header
+            String[] accepts_ = new String[] {
+                "application/json"
+            };
+            String accept_ = this.Configuration.ApiClient.SelectHeaderAccept(accepts_);
+            if (accept_ != null)
+                headerParams_.Add("Accept", accept_);
+
+            if (staffEducationOrganizationAssignmentAssociation != null && staffEducationOrganizationAssignmentAssociation.GetType() != typeof(byte[]))
+                postBody_ = this.Configuration.ApiClient.Serialize(staffEducationOrganizationAssignmentAssociation); // http body (model) parameter
+            else
+                postBody_ = staffEducationOrganizationAssignmentAssociation; // byte array
+
+            // authentication (oauth2_client_credentials) required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+                headerParams_["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) this.Configuration.ApiClient.CallApi(path_,
+                Method.POST, queryParams_, postBody_, headerParams_, formParams_, fileParams_,
+                pathParams_, contentType_);
+            int statusCode = (int) response.StatusCode;
+
+            if (ExceptionFactory != null)
+            {
+                Exception exception = ExceptionFactory("PostStaffEducationOrganizationAssignmentAssociation", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<Object>(statusCode,
+                response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                null);
+        }
+    }
+}
