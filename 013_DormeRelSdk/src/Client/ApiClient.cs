@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
+using Polly;
 using RestSharp;
 
 namespace DormeRel.Sdk.Client
@@ -87,7 +90,19 @@ namespace DormeRel.Sdk.Client
             var request = PrepareRequest(
                 path, method, queryParams, postBody, headerParams, formParams, fileParams,
                 pathParams, contentType);
-            return (Object) RestClient.Execute(request);
+            var statusCodes = new List<int>();
+            int retries = 0;
+            var watch = Stopwatch.StartNew();
+            var response = Policy.HandleResult<IRestResponse>(IsTransient)
+                .WaitAndRetry(RetryCount, RetryDelay, (result, delay, attempt, context) => retries = attempt)
+                .Execute(() =>
+                {
+                    var r = RestClient.Execute(request);
+                    statusCodes.Add((int)r.StatusCode);
+                    return r;
+                });
+            AddCallHeaders(response, watch, retries, statusCodes);
+            return (Object)response;
         }
 
         /// <summary>
@@ -103,8 +118,47 @@ namespace DormeRel.Sdk.Client
             var request = PrepareRequest(
                 path, method, queryParams, postBody, headerParams, formParams, fileParams,
                 pathParams, contentType);
-            var response = await RestClient.ExecuteAsync(request);
+            var statusCodes = new List<int>();
+            int retries = 0;
+            var watch = Stopwatch.StartNew();
+            var response = await Policy.HandleResult<IRestResponse>(IsTransient)
+                .WaitAndRetryAsync(RetryCount, RetryDelay, (result, delay, attempt, context) => retries = attempt)
+                .ExecuteAsync(async () =>
+                {
+                    var r = await RestClient.ExecuteAsync(request);
+                    statusCodes.Add((int)r.StatusCode);
+                    return r;
+                });
+            AddCallHeaders(response, watch, retries, statusCodes);
             return (Object)response;
+        }
+
+        /// <summary>
+        /// Times a call is repeated after a transient failure (no response, 408, 429, 5xx gateway/server errors).
+        /// </summary>
+        private const int RetryCount = 3;
+
+        private static readonly int[] TransientStatusCodes = { 0, 408, 429, 500, 502, 503, 504 };
+
+        private static bool IsTransient(IRestResponse response)
+        {
+            return TransientStatusCodes.Contains((int)response.StatusCode);
+        }
+
+        private static TimeSpan RetryDelay(int attempt)
+        {
+            return TimeSpan.FromMilliseconds(500 * Math.Pow(2, attempt - 1));
+        }
+
+        /// <summary>
+        /// Reports the call to the caller through the response headers: ElapsedMilliseconds
+        /// (all attempts), RetriesInvoked and HttpStatusCodes (one per attempt, comma separated).
+        /// </summary>
+        private static void AddCallHeaders(IRestResponse response, Stopwatch watch, int retries, List<int> statusCodes)
+        {
+            response.Headers.Add(new Parameter("ElapsedMilliseconds", watch.ElapsedMilliseconds.ToString(CultureInfo.InvariantCulture), ParameterType.HttpHeader));
+            response.Headers.Add(new Parameter("RetriesInvoked", retries.ToString(CultureInfo.InvariantCulture), ParameterType.HttpHeader));
+            response.Headers.Add(new Parameter("HttpStatusCodes", String.Join(",", statusCodes), ParameterType.HttpHeader));
         }
 
         /// <summary>

@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using DormeRel.Sdk.Client;
 
 namespace DormeRel.Sdk.Models.Immunizations
 {
@@ -8,5 +13,10 @@ namespace DormeRel.Sdk.Models.Immunizations
     [DataContract]
     public partial class ImmunizationsStudentResponse
     {
+        [DataMember(Name = "statusCode", EmitDefaultValue = false)]
+        public string StatusCode { get; set; }
+
+        [DataMember(Name = "data", EmitDefaultValue = false)]
+        public string Data { get; set; }
     }
 }

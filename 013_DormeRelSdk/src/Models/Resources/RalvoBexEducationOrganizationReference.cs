@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Newtonsoft.Json;
 
 namespace DormeRel.Sdk.Models.Resources
 {
@@ -30,5 +31,13 @@ namespace DormeRel.Sdk.Models.Resources
         /// </summary>
         [DataMember(Name="link", EmitDefaultValue=false)]
         public Link Link { get; set; }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        public virtual string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
     }
 }

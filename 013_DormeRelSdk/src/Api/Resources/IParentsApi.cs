@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using DormeRel.Sdk.Client;
+using DormeRel.Sdk.Models.Resources;
+
+namespace DormeRel.Sdk.Api.Resources
+{
+    public interface IParentsApi : IApiAccessor
+    {
+
+    }
+}

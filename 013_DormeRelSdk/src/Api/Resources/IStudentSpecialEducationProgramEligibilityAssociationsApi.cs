@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using DormeRel.Sdk.Client;
+using DormeRel.Sdk.Models.Resources;
+
+namespace DormeRel.Sdk.Api.Resources
+{
+    public interface IStudentSpecialEducationProgramEligibilityAssociationsApi : IApiAccessor
+    {
+        ApiResponse<Object> DeleteStudentSpecialEducationProgramEligibilityAssociationByIdWithHttpInfo (string id, string ifMatch = null);
+        ApiResponse<List<RalvoBexStudentSpecialEducationProgramEligibilityAssociation>> GetStudentSpecialEducationProgramEligibilityAssociationsWithHttpInfo (int? offset = null, int? limit = null, long? educationOrganizationId = null, string programName = null, string programTypeDescriptor = null, string stateId = null, bool? totalCount = null);
+        ApiResponse<Object> PostStudentSpecialEducationProgramEligibilityAssociationWithHttpInfo (RalvoBexStudentSpecialEducationProgramEligibilityAssociation studentSpecialEducationProgramEligibilityAssociation);
+    }
+}

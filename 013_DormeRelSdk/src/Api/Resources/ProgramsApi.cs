@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using RestSharp;
+using DormeRel.Sdk.Client;
+using DormeRel.Sdk.Models.Resources;
+
+namespace DormeRel.Sdk.Api.Resources
+{
+    public class ProgramsApi : IProgramsApi, IApiAccessor
+    {
+        private DormeRel.Sdk.Client.ExceptionFactory _exceptionFactory = (name, response) => null;
+
+        public ProgramsApi(String basePath)
+        {
+            this.Configuration = new DormeRel.Sdk.Client.Configuration { BasePath = basePath };
+            ExceptionFactory = DormeRel.Sdk.Client.Configuration.DefaultExceptionFactory;
+        }
+
+        public ProgramsApi(DormeRel.Sdk.Client.Configuration configuration = null)
+        {
+            if (configuration == null) // use the default one in Configuration
+                this.Configuration = DormeRel.Sdk.Client.Configuration.Default;
+            else
+                this.Configuration = configuration;
+            ExceptionFactory = DormeRel.Sdk.Client.Configuration.DefaultExceptionFactory;
+        }
+
+        public String GetBasePath()
+        {
+            return this.Configuration.ApiClient.RestClient.BaseUrl.ToString();
+        }
+
+        public DormeRel.Sdk.Client.Configuration Configuration {get; set;}
+
+        public DormeRel.Sdk.Client.ExceptionFactory ExceptionFactory
+        {
+            get
+            {
+                if (_exceptionFactory != null && _exceptionFactory.GetInvocationList().Length > 1)
+                {
+                    throw new InvalidOperationException("Multicast delegate for ExceptionFactory is unsupported.");
+                }
+                return _exceptionFactory;
+            }
+            set { _exceptionFactory = value; }
+        }
+
+        public ApiResponse<List<RalvoBexProgram>> GetProgramsWithHttpInfo (int? offset = null, int? limit = null, string programTypeDescriptor = null, long? educationOrganizationId = null, bool? totalCount = null)
+        {
+
+            var path = "/ralvobex/programs";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (offset != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "offset", offset)); // query parameter
+            if (limit != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "limit", limit)); // query parameter
+            if (programTypeDescriptor != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "programTypeDescriptor", programTypeDescriptor)); // query parameter
+            if (educationOrganizationId != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "educationOrganizationId", educationOrganizationId)); // query parameter
+            if (totalCount != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "totalCount", totalCount)); // query parameter
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.GET, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("GetPrograms", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<List<RalvoBexProgram>>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                        (List<RalvoBexProgram>) this.Configuration.ApiClient.Deserialize(response, typeof(List<RalvoBexProgram>)));
+        }
+    }
+}

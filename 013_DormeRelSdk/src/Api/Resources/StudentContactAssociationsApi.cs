@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using RestSharp;
+using DormeRel.Sdk.Client;
+using DormeRel.Sdk.Models.Resources;
+
+namespace DormeRel.Sdk.Api.Resources
+{
+    public class StudentContactAssociationsApi : IStudentContactAssociationsApi, IApiAccessor
+    {
+        private DormeRel.Sdk.Client.ExceptionFactory _exceptionFactory = (name, response) => null;
+
+        public StudentContactAssociationsApi(String basePath)
+        {
+            this.Configuration = new DormeRel.Sdk.Client.Configuration { BasePath = basePath };
+            ExceptionFactory = DormeRel.Sdk.Client.Configuration.DefaultExceptionFactory;
+        }
+
+        public StudentContactAssociationsApi(DormeRel.Sdk.Client.Configuration configuration = null)
+        {
+            if (configuration == null) // use the default one in Configuration
+                this.Configuration = DormeRel.Sdk.Client.Configuration.Default;
+            else
+                this.Configuration = configuration;
+            ExceptionFactory = DormeRel.Sdk.Client.Configuration.DefaultExceptionFactory;
+        }
+
+        public String GetBasePath()
+        {
+            return this.Configuration.ApiClient.RestClient.BaseUrl.ToString();
+        }
+
+        public DormeRel.Sdk.Client.Configuration Configuration {get; set;}
+
+        public DormeRel.Sdk.Client.ExceptionFactory ExceptionFactory
+        {
+            get
+            {
+                if (_exceptionFactory != null && _exceptionFactory.GetInvocationList().Length > 1)
+                {
+                    throw new InvalidOperationException("Multicast delegate for ExceptionFactory is unsupported.");
+                }
+                return _exceptionFactory;
+            }
+            set { _exceptionFactory = value; }
+        }
+
+        public ApiResponse<Object> DeleteStudentContactAssociationByIdWithHttpInfo (string id, string ifMatch = null)
+        {
+            // verify the required parameter 'id' is set
+            if (id == null)
+                throw new DormeRel.Sdk.Client.ApiException(400, "Missing required parameter 'id' when calling StudentContactAssociationsApi->DeleteStudentContactAssociationById");
+
+            var path = "/ralvobex/studentContactAssociations/{id}";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (id != null) pathParams.Add("id", this.Configuration.ApiClient.ParameterToString(id)); // path parameter
+            if (ifMatch != null) headerParams.Add("If-Match", this.Configuration.ApiClient.ParameterToString(ifMatch)); // header parameter
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.DELETE, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("DeleteStudentContactAssociationById", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<Object>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()), null);
+        }
+
+        public ApiResponse<List<RalvoBexStudentContactAssociation>> GetStudentContactAssociationsWithHttpInfo (int? offset = null, int? limit = null, bool? totalCount = null, string contactUniqueId = null, string studentUniqueId = null, string relationDescriptor = null, int? contactPriority = null, string contactRestrictions = null, bool? emergencyContactStatus = null, string id = null, bool? legalGuardian = null, bool? livesWith = null, bool? primaryContactStatus = null)
+        {
+
+            var path = "/ralvobex/studentContactAssociations";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (offset != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "offset", offset)); // query parameter
+            if (limit != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "limit", limit)); // query parameter
+            if (totalCount != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "totalCount", totalCount)); // query parameter
+            if (contactUniqueId != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "contactUniqueId", contactUniqueId)); // query parameter
+            if (studentUniqueId != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "studentUniqueId", studentUniqueId)); // query parameter
+            if (relationDescriptor != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "relationDescriptor", relationDescriptor)); // query parameter
+            if (contactPriority != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "contactPriority", contactPriority)); // query parameter
+            if (contactRestrictions != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "contactRestrictions", contactRestrictions)); // query parameter
+            if (emergencyContactStatus != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "emergencyContactStatus", emergencyContactStatus)); // query parameter
+            if (id != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "id", id)); // query parameter
+            if (legalGuardian != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "legalGuardian", legalGuardian)); // query parameter
+            if (livesWith != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "livesWith", livesWith)); // query parameter
+            if (primaryContactStatus != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "primaryContactStatus", primaryContactStatus)); // query parameter
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.GET, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("GetStudentContactAssociations", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<List<RalvoBexStudentContactAssociation>>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                        (List<RalvoBexStudentContactAssociation>) this.Configuration.ApiClient.Deserialize(response, typeof(List<RalvoBexStudentContactAssociation>)));
+        }
+
+        public ApiResponse<Object> PostStudentContactAssociationWithHttpInfo (RalvoBexStudentContactAssociation studentContactAssociation)
+        {
+            // verify the required parameter 'studentContactAssociation' is set
+            if (studentContactAssociation == null)
+                throw new DormeRel.Sdk.Client.ApiException(400, "Missing required parameter 'studentContactAssociation' when calling StudentContactAssociationsApi->PostStudentContactAssociation");
+
+            var path = "/ralvobex/studentContactAssociations";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (studentContactAssociation != null && studentContactAssociation.GetType() != typeof(byte[]))
+            {
+                postBody = this.Configuration.ApiClient.Serialize(studentContactAssociation); // http body (model) parameter
+            }
+            else
+            {
+                postBody = studentContactAssociation; // byte array
+            }
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.POST, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("PostStudentContactAssociation", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<Object>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()), null);
+        }
+    }
+}

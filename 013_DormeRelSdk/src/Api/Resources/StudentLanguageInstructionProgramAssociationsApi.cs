@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using RestSharp;
+using DormeRel.Sdk.Client;
+using DormeRel.Sdk.Models.Resources;
+
+namespace DormeRel.Sdk.Api.Resources
+{
+    public class StudentLanguageInstructionProgramAssociationsApi : IStudentLanguageInstructionProgramAssociationsApi, IApiAccessor
+    {
+        private DormeRel.Sdk.Client.ExceptionFactory _exceptionFactory = (name, response) => null;
+
+        public StudentLanguageInstructionProgramAssociationsApi(String basePath)
+        {
+            this.Configuration = new DormeRel.Sdk.Client.Configuration { BasePath = basePath };
+            ExceptionFactory = DormeRel.Sdk.Client.Configuration.DefaultExceptionFactory;
+        }
+
+        public StudentLanguageInstructionProgramAssociationsApi(DormeRel.Sdk.Client.Configuration configuration = null)
+        {
+            if (configuration == null) // use the default one in Configuration
+                this.Configuration = DormeRel.Sdk.Client.Configuration.Default;
+            else
+                this.Configuration = configuration;
+            ExceptionFactory = DormeRel.Sdk.Client.Configuration.DefaultExceptionFactory;
+        }
+
+        public String GetBasePath()
+        {
+            return this.Configuration.ApiClient.RestClient.BaseUrl.ToString();
+        }
+
+        public DormeRel.Sdk.Client.Configuration Configuration {get; set;}
+
+        public DormeRel.Sdk.Client.ExceptionFactory ExceptionFactory
+        {
+            get
+            {
+                if (_exceptionFactory != null && _exceptionFactory.GetInvocationList().Length > 1)
+                {
+                    throw new InvalidOperationException("Multicast delegate for ExceptionFactory is unsupported.");
+                }
+                return _exceptionFactory;
+            }
+            set { _exceptionFactory = value; }
+        }
+
+        public ApiResponse<Object> DeleteStudentLanguageInstructionProgramAssociationByIdWithHttpInfo (string id, string ifMatch = null)
+        {
+            // verify the required parameter 'id' is set
+            if (id == null)
+                throw new DormeRel.Sdk.Client.ApiException(400, "Missing required parameter 'id' when calling StudentLanguageInstructionProgramAssociationsApi->DeleteStudentLanguageInstructionProgramAssociationById");
+
+            var path = "/ralvobex/studentLanguageInstructionProgramAssociations/{id}";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (id != null) pathParams.Add("id", this.Configuration.ApiClient.ParameterToString(id)); // path parameter
+            if (ifMatch != null) headerParams.Add("If-Match", this.Configuration.ApiClient.ParameterToString(ifMatch)); // header parameter
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.DELETE, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("DeleteStudentLanguageInstructionProgramAssociationById", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<Object>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()), null);
+        }
+
+        public ApiResponse<List<RalvoBexStudentLanguageInstructionProgramAssociation>> GetStudentLanguageInstructionProgramAssociationsWithHttpInfo (int? offset = null, int? limit = null, bool? totalCount = null, long? educationOrganizationId = null, long? programEducationOrganizationId = null, string programName = null, string programTypeDescriptor = null, string studentUniqueId = null)
+        {
+
+            var path = "/ralvobex/studentLanguageInstructionProgramAssociations";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (offset != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "offset", offset)); // query parameter
+            if (limit != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "limit", limit)); // query parameter
+            if (totalCount != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "totalCount", totalCount)); // query parameter
+            if (educationOrganizationId != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "educationOrganizationId", educationOrganizationId)); // query parameter
+            if (programEducationOrganizationId != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "programEducationOrganizationId", programEducationOrganizationId)); // query parameter
+            if (programName != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "programName", programName)); // query parameter
+            if (programTypeDescriptor != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "programTypeDescriptor", programTypeDescriptor)); // query parameter
+            if (studentUniqueId != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "studentUniqueId", studentUniqueId)); // query parameter
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.GET, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("GetStudentLanguageInstructionProgramAssociations", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<List<RalvoBexStudentLanguageInstructionProgramAssociation>>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                        (List<RalvoBexStudentLanguageInstructionProgramAssociation>) this.Configuration.ApiClient.Deserialize(response, typeof(List<RalvoBexStudentLanguageInstructionProgramAssociation>)));
+        }
+
+        public ApiResponse<Object> PostStudentLanguageInstructionProgramAssociationWithHttpInfo (RalvoBexStudentLanguageInstructionProgramAssociation studentLanguageInstructionProgramAssociation)
+        {
+            // verify the required parameter 'studentLanguageInstructionProgramAssociation' is set
+            if (studentLanguageInstructionProgramAssociation == null)
+                throw new DormeRel.Sdk.Client.ApiException(400, "Missing required parameter 'studentLanguageInstructionProgramAssociation' when calling StudentLanguageInstructionProgramAssociationsApi->PostStudentLanguageInstructionProgramAssociation");
+
+            var path = "/ralvobex/studentLanguageInstructionProgramAssociations";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (studentLanguageInstructionProgramAssociation != null && studentLanguageInstructionProgramAssociation.GetType() != typeof(byte[]))
+            {
+                postBody = this.Configuration.ApiClient.Serialize(studentLanguageInstructionProgramAssociation); // http body (model) parameter
+            }
+            else
+            {
+                postBody = studentLanguageInstructionProgramAssociation; // byte array
+            }
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.POST, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("PostStudentLanguageInstructionProgramAssociation", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<Object>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()), null);
+        }
+    }
+}

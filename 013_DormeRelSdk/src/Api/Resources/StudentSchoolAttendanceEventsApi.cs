@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using RestSharp;
+using DormeRel.Sdk.Client;
+using DormeRel.Sdk.Models.Resources;
+
+namespace DormeRel.Sdk.Api.Resources
+{
+    public class StudentSchoolAttendanceEventsApi : IStudentSchoolAttendanceEventsApi, IApiAccessor
+    {
+        private DormeRel.Sdk.Client.ExceptionFactory _exceptionFactory = (name, response) => null;
+
+        public StudentSchoolAttendanceEventsApi(String basePath)
+        {
+            this.Configuration = new DormeRel.Sdk.Client.Configuration { BasePath = basePath };
+            ExceptionFactory = DormeRel.Sdk.Client.Configuration.DefaultExceptionFactory;
+        }
+
+        public StudentSchoolAttendanceEventsApi(DormeRel.Sdk.Client.Configuration configuration = null)
+        {
+            if (configuration == null) // use the default one in Configuration
+                this.Configuration = DormeRel.Sdk.Client.Configuration.Default;
+            else
+                this.Configuration = configuration;
+            ExceptionFactory = DormeRel.Sdk.Client.Configuration.DefaultExceptionFactory;
+        }
+
+        public String GetBasePath()
+        {
+            return this.Configuration.ApiClient.RestClient.BaseUrl.ToString();
+        }
+
+        public DormeRel.Sdk.Client.Configuration Configuration {get; set;}
+
+        public DormeRel.Sdk.Client.ExceptionFactory ExceptionFactory
+        {
+            get
+            {
+                if (_exceptionFactory != null && _exceptionFactory.GetInvocationList().Length > 1)
+                {
+                    throw new InvalidOperationException("Multicast delegate for ExceptionFactory is unsupported.");
+                }
+                return _exceptionFactory;
+            }
+            set { _exceptionFactory = value; }
+        }
+
+        public ApiResponse<Object> DeleteStudentSchoolAttendanceEventByIdWithHttpInfo (string id, string ifMatch = null)
+        {
+            // verify the required parameter 'id' is set
+            if (id == null)
+                throw new DormeRel.Sdk.Client.ApiException(400, "Missing required parameter 'id' when calling StudentSchoolAttendanceEventsApi->DeleteStudentSchoolAttendanceEventById");
+
+            var path = "/ralvobex/studentSchoolAttendanceEvents/{id}";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (id != null) pathParams.Add("id", this.Configuration.ApiClient.ParameterToString(id)); // path parameter
+            if (ifMatch != null) headerParams.Add("If-Match", this.Configuration.ApiClient.ParameterToString(ifMatch)); // header parameter
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.DELETE, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("DeleteStudentSchoolAttendanceEventById", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<Object>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()), null);
+        }
+
+        public ApiResponse<List<RalvoBexStudentSchoolAttendanceEvent>> GetStudentSchoolAttendanceEventsWithHttpInfo (int? offset = null, int? limit = null, bool? totalCount = null, string id = null, string studentUniqueId = null, string attendanceEventCategoryDescriptor = null, DateTime? attendanceDate = null, long? schoolId = null, string sessionName = null, string educationalEnvironmentDescriptor = null, string arrivalTime = null, string attendanceEventReason = null, string departureTime = null, double? eventDuration = null, int? schoolAttendanceDuration = null)
+        {
+
+            var path = "/ralvobex/studentSchoolAttendanceEvents";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (offset != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "offset", offset)); // query parameter
+            if (limit != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "limit", limit)); // query parameter
+            if (totalCount != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "totalCount", totalCount)); // query parameter
+            if (id != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "id", id)); // query parameter
+            if (studentUniqueId != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "studentUniqueId", studentUniqueId)); // query parameter
+            if (attendanceEventCategoryDescriptor != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "attendanceEventCategoryDescriptor", attendanceEventCategoryDescriptor)); // query parameter
+            if (attendanceDate != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "attendanceDate", attendanceDate)); // query parameter
+            if (schoolId != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "schoolId", schoolId)); // query parameter
+            if (sessionName != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "sessionName", sessionName)); // query parameter
+            if (educationalEnvironmentDescriptor != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "educationalEnvironmentDescriptor", educationalEnvironmentDescriptor)); // query parameter
+            if (arrivalTime != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "arrivalTime", arrivalTime)); // query parameter
+            if (attendanceEventReason != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "attendanceEventReason", attendanceEventReason)); // query parameter
+            if (departureTime != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "departureTime", departureTime)); // query parameter
+            if (eventDuration != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "eventDuration", eventDuration)); // query parameter
+            if (schoolAttendanceDuration != null) queryParams.AddRange(this.Configuration.ApiClient.ParameterToKeyValuePairs("", "schoolAttendanceDuration", schoolAttendanceDuration)); // query parameter
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.GET, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("GetStudentSchoolAttendanceEvents", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<List<RalvoBexStudentSchoolAttendanceEvent>>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                        (List<RalvoBexStudentSchoolAttendanceEvent>) this.Configuration.ApiClient.Deserialize(response, typeof(List<RalvoBexStudentSchoolAttendanceEvent>)));
+        }
+
+        public ApiResponse<Object> PostStudentSchoolAttendanceEventWithHttpInfo (RalvoBexStudentSchoolAttendanceEvent studentSchoolAttendanceEvent)
+        {
+            // verify the required parameter 'studentSchoolAttendanceEvent' is set
+            if (studentSchoolAttendanceEvent == null)
+                throw new DormeRel.Sdk.Client.ApiException(400, "Missing required parameter 'studentSchoolAttendanceEvent' when calling StudentSchoolAttendanceEventsApi->PostStudentSchoolAttendanceEvent");
+
+            var path = "/ralvobex/studentSchoolAttendanceEvents";
+            var pathParams = new Dictionary<String, String>();
+            var queryParams = new List<KeyValuePair<String, String>>();
+            var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                "application/json"
+            };
+            String httpContentType = this.Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = this.Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            if (studentSchoolAttendanceEvent != null && studentSchoolAttendanceEvent.GetType() != typeof(byte[]))
+            {
+                postBody = this.Configuration.ApiClient.Serialize(studentSchoolAttendanceEvent); // http body (model) parameter
+            }
+            else
+            {
+                postBody = studentSchoolAttendanceEvent; // byte array
+            }
+
+            // authentication (OAuthClientSecret) required
+            // oauth required
+            if (!String.IsNullOrEmpty(this.Configuration.AccessToken))
+            {
+                headerParams["Authorization"] = "Bearer " + this.Configuration.AccessToken;
+            }
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse)this.Configuration.ApiClient.CallApi(path,
+                    Method.POST, queryParams, postBody, headerParams, formParams, fileParams,
+                    pathParams, httpContentType);
+
+            int statusCode = (int)response.StatusCode;
+            if (ExceptionFactory != null)
+            {
+                var exception = ExceptionFactory("PostStudentSchoolAttendanceEvent", response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<Object>(statusCode,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()), null);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using DormeRel.Sdk.Client;
+
+namespace DormeRel.Sdk.Models.Resources
+{
+    /// <summary>
+    /// RalvoBexProgram
+    /// </summary>
+    [DataContract]
+    public partial class RalvoBexProgram
+    {
+        [DataMember(Name = "programName", EmitDefaultValue = false)]
+        public string ProgramName { get; set; }
+    }
+}

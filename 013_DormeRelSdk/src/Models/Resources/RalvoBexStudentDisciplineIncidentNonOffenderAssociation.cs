@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using DormeRel.Sdk.Client;
+
+namespace DormeRel.Sdk.Models.Resources
+{
+    /// <summary>
+    /// RalvoBexStudentDisciplineIncidentNonOffenderAssociation
+    /// </summary>
+    [DataContract]
+    public partial class RalvoBexStudentDisciplineIncidentNonOffenderAssociation
+    {
+        [DataMember(Name = "studentReference", EmitDefaultValue = false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        [DataMember(Name = "id", EmitDefaultValue = false)]
+        public string Id { get; set; }
+
+        public virtual string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+}

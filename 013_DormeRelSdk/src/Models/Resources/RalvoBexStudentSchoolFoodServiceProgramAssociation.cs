@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using DormeRel.Sdk.Client;
+
+namespace DormeRel.Sdk.Models.Resources
+{
+    /// <summary>
+    /// RalvoBexStudentSchoolFoodServiceProgramAssociation
+    /// </summary>
+    [DataContract]
+    public partial class RalvoBexStudentSchoolFoodServiceProgramAssociation
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RalvoBexStudentSchoolFoodServiceProgramAssociation" /> class.
+        /// </summary>
+        public RalvoBexStudentSchoolFoodServiceProgramAssociation() { }
+
+        public RalvoBexStudentSchoolFoodServiceProgramAssociation(string id = default, DateTime? beginDate = default, RalvoBexEducationOrganizationReference educationOrganizationReference = default, RalvoBexProgramReference programReference = default, RalvoBexStudentReference studentReference = default)
+        {
+            this.Id = id;
+            this.BeginDate = beginDate;
+            this.EducationOrganizationReference = educationOrganizationReference;
+            this.ProgramReference = programReference;
+            this.StudentReference = studentReference;
+        }
+
+        [DataMember(Name = "educationOrganizationReference", EmitDefaultValue = false)]
+        public RalvoBexEducationOrganizationReference EducationOrganizationReference { get; set; }
+
+        [DataMember(Name = "studentReference", EmitDefaultValue = false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        [DataMember(Name = "programReference", EmitDefaultValue = false)]
+        public RalvoBexProgramReference ProgramReference { get; set; }
+
+        [DataMember(Name = "beginDate", EmitDefaultValue = false)]
+        [JsonConverter(typeof(SwaggerDateConverter))]
+        public DateTime? BeginDate { get; set; }
+
+        [DataMember(Name = "endDate", EmitDefaultValue = false)]
+        [JsonConverter(typeof(SwaggerDateConverter))]
+        public DateTime? EndDate { get; set; }
+
+        [DataMember(Name = "schoolFoodServiceProgramServices", EmitDefaultValue = false)]
+        public List<RalvoBexStudentSchoolFoodServiceProgramAssociationSchoolFoodServiceProgramService> SchoolFoodServiceProgramServices { get; set; }
+
+        [DataMember(Name = "id", EmitDefaultValue = false)]
+        public string Id { get; set; }
+
+        public virtual string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using DormeRel.Sdk.Client;
+
+namespace DormeRel.Sdk.Models.Resources
+{
+    /// <summary>
+    /// RalvoBexStudentSection504ProgramAssociation
+    /// </summary>
+    [DataContract]
+    public partial class RalvoBexStudentSection504ProgramAssociation
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RalvoBexStudentSection504ProgramAssociation" /> class.
+        /// Arguments at the positions every caller passes as null are accepted and not kept.
+        /// </summary>
+        public RalvoBexStudentSection504ProgramAssociation() { }
+
+        public RalvoBexStudentSection504ProgramAssociation(string id = default, DateTime? beginDate = default, RalvoBexEducationOrganizationReference educationOrganizationReference = default, RalvoBexProgramReference programReference = default, RalvoBexStudentReference studentReference = default, object unused5 = null, object unused6 = null, object unused7 = null, object unused8 = null, object unused9 = null, bool? section504Eligibility = default, object unused11 = null, object unused12 = null, object unused13 = null, object unused14 = null, object unused15 = null)
+        {
+            this.Id = id;
+            this.BeginDate = beginDate;
+            this.EducationOrganizationReference = educationOrganizationReference;
+            this.ProgramReference = programReference;
+            this.StudentReference = studentReference;
+            this.Section504Eligibility = section504Eligibility;
+        }
+
+        [DataMember(Name = "endDate", EmitDefaultValue = false)]
+        [JsonConverter(typeof(SwaggerDateConverter))]
+        public DateTime? EndDate { get; set; }
+
+        [DataMember(Name = "id", EmitDefaultValue = false)]
+        public string Id { get; set; }
+
+        [DataMember(Name = "programReference", EmitDefaultValue = false)]
+        public RalvoBexProgramReference ProgramReference { get; set; }
+
+        [DataMember(Name = "beginDate", EmitDefaultValue = false)]
+        [JsonConverter(typeof(SwaggerDateConverter))]
+        public DateTime? BeginDate { get; set; }
+
+        [DataMember(Name = "educationOrganizationReference", EmitDefaultValue = false)]
+        public RalvoBexEducationOrganizationReference EducationOrganizationReference { get; set; }
+
+        [DataMember(Name = "studentReference", EmitDefaultValue = false)]
+        public RalvoBexStudentReference StudentReference { get; set; }
+
+        [DataMember(Name = "section504Eligibility", EmitDefaultValue = false)]
+        public bool? Section504Eligibility { get; set; }
+
+        public virtual string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using DormeRel.Sdk.Client;
+
+namespace DormeRel.Sdk.v6.Models.Resources
+{
+    /// <summary>
+    /// GradeExtensions
+    /// </summary>
+    [DataContract]
+    public partial class GradeExtensions
+    {
+        [DataMember(Name = "wi", EmitDefaultValue = false)]
+        public WiGradeExtension Wi { get; set; }
+    }
+}
