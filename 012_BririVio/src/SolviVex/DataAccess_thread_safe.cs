@@ -362,65 +362,17 @@ public class DataAccess_thread_safe
         /// </summary>
         public static DataTable RunSqlQuerywithDataTable(string SQL, MySqlConnection myConnection, params MySqlParameter[] parameters)
         {
-            DataTable recordrows = new DataTable();
-            try
-            {
-                var sw = Stopwatch.StartNew();
-                myConnection.Open();
-                var myCommand = new MySqlCommand(SQL, myConnection) { CommandType = CommandType.Text, CommandTimeout = sCommandTimeout };
-                myCommand.Parameters.AddRange(parameters);
-                new MySqlDataAdapter(myCommand).Fill(recordrows);
-                sw.Stop();
-                SqlGenericFunctions_thread_safe.LogSqlToConsole(SQL, sw.Elapsed, myConnection.Database);
-            }
-            catch (MySqlException ex)
-            {
-                DatabaseErrorCode = ex.ErrorCode;
-                DatabaseErrorNumber = ex.Number;
-                DatabaseErrorMessage = ex.Message;
-                DatabaseStackTrace = ex.StackTrace;
-                DatabaseSource = ex.Source;
-                throw new Exception(ex.Message, ex.InnerException);
-            }
-            finally
-            {
-                myConnection.Close();
-            }
-            return recordrows;
+            var myCommand = new MySqlCommand(SQL);
+            myCommand.Parameters.AddRange(parameters);
+            return RunQueryCommandwithDataTable(myCommand, myConnection);
         }
 
         public static int RunNonQueryTransaction(string SQL, MySqlConnection myConnection, params MySqlParameter[] parameters)
         {
-            int iRecordsAffected = 0;
-            myConnection.Open();
-            MySqlTransaction myTrans = myConnection.BeginTransaction();
-            var myCommand = new MySqlCommand(SQL, myConnection, myTrans) { CommandTimeout = sCommandTimeout };
+            var myCommand = new MySqlCommand(SQL);
             myCommand.Parameters.AddRange(parameters);
-            try
-            {
-                var sw = Stopwatch.StartNew();
-                iRecordsAffected = myCommand.ExecuteNonQuery();
-                myTrans.Commit();
-                sw.Stop();
-                SqlGenericFunctions_thread_safe.LogSqlToConsole(SQL, sw.Elapsed, myConnection.Database);
-            }
-            catch (MySqlException ex)
-            {
-                myTrans.Rollback();
-                DatabaseErrorCode = ex.ErrorCode;
-                DatabaseErrorNumber = ex.Number;
-                DatabaseErrorMessage = ex.Message;
-                DatabaseStackTrace = ex.StackTrace;
-                DatabaseSource = ex.Source;
-                throw new Exception(ex.Message, ex.InnerException);
-            }
-            finally
-            {
-                myConnection.Close();
-            }
-            return iRecordsAffected;
+            return SendMySQLCommand(myCommand, myConnection);
         }
-
 
         #region RunSqlNoException
         /// <summary>
